@@ -1,0 +1,78 @@
+using UnityEngine;
+
+[AddComponentMenu("Scripts/Cameras/Ortho")]
+public class CameraOrtho : MonoBehaviour {
+	
+	public float zoomStandard;
+	public float zoomInMax;
+	public float zoomOutMax;
+	public float zoomRate;
+	
+	private bool acceptInput;
+	
+	void Awake () {
+		Messenger.AddListener("turn on input", CameraInputOn);
+		Messenger.AddListener("turn off input", CameraInputOff);
+		// Listens on "<object name> input", so the object's name must match what the camera
+		// managers broadcast.
+		Messenger<int>.AddListener(gameObject.name + " input", CameraInput);
+		
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void Start () {
+		ResetCameraZoom();
+	}
+	
+	void Update () {
+		if(acceptInput) {
+			if(Input.GetButton("Zoom In")) {
+				// Steps toward a bound only while short of it, so a frame can overshoot by up to
+				// zoomRate times deltaTime.
+				if(camera.orthographicSize > zoomInMax) {
+					camera.orthographicSize -= zoomRate * Time.deltaTime;
+				}
+			} else if(Input.GetButton("Zoom Out")) {
+				if(camera.orthographicSize < zoomOutMax) {
+					camera.orthographicSize += zoomRate * Time.deltaTime;
+				}
+			} else if(Input.GetButtonDown("Zoom Standard") || Input.GetKeyDown(KeyCode.Mouse2)) {
+				ResetCameraZoom();
+			}
+		}
+	}
+
+	private void ResetCameraZoom () {
+		camera.orthographicSize = zoomStandard;
+	}
+
+	// input control
+	private void CameraInput (int onOff) {
+		if(onOff == 1) {
+			acceptInput = true;
+		} else {
+			acceptInput = false;
+		}
+	}
+	
+	private void CameraInputOn () {
+		acceptInput = true;
+	}
+	
+	private void CameraInputOff () {
+		acceptInput = false;
+	}
+	
+	private void CameraSwitchInput () {
+		// Nothing shown calls this toggle.
+		acceptInput = acceptInput ? false : true;
+	}
+	
+	void MessengersOff () {
+		Messenger.RemoveListener("turn on input", CameraInputOn);
+		Messenger.RemoveListener("turn off input", CameraInputOff);
+		Messenger<int>.RemoveListener(gameObject.name + " input", CameraInput);
+		
+		Messenger.RemoveListener("messengers off", MessengersOff);
+	}
+}

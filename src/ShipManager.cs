@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Listeners belong in Awake, which runs before any object's Start broadcasts.
+/// </summary>
+public class ShipManager : MonoBehaviour {
+	
+	
+	//MESSENGERS should be at top of script always
+	void Awake()
+	{
+	}
+
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+}
