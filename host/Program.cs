@@ -31,12 +31,13 @@ public static class Program
 		string arg = (space < 0) ? "" : line.Substring(space + 1).Trim();
 		switch (verb)
 		{
+			// Names the scripts compare with a leading space (" GUI State Attack") are typed without it.
 			case "click":
-				if (!EnginePlayer.Click(arg))
+				if (!EnginePlayer.Click(arg) && !EnginePlayer.Click(" " + arg))
 					Debug.Log("nothing to click named " + arg);
 				break;
 			case "hover":
-				if (!EnginePlayer.Hover(arg))
+				if (!EnginePlayer.Hover(arg) && !EnginePlayer.Hover(" " + arg))
 					Debug.Log("nothing to hover named " + arg);
 				break;
 			case "press":

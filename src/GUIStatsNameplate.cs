@@ -6,6 +6,18 @@ public class GUIStatsNameplate : MonoBehaviour
 	private Color defaultColor;
 	GUITexture gt;
 	
+	void Awake()
+	{
+		Messenger<string, string>.AddListener("gui stats ship", StatsShip);
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void MessengersOff()
+	{
+		Messenger<string, string>.RemoveListener("gui stats ship", StatsShip);
+		Messenger.RemoveListener("messengers off", MessengersOff);
+	}
+	
 	void Start()
 	{
 		// Object names must match exactly, including the leading space, or idString stays null and

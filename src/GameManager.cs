@@ -456,6 +456,7 @@ public class GameManager : MonoBehaviour
 		// Any open state popup is removed before the new state is announced. This call does not
 		// require a listener.
 		Messenger.Broadcast("popup state destroy", MessengerMode.DONT_REQUIRE_LISTENER);
+		Messenger<string>.Broadcast("popup state", stateChange);
 		
 		//Are you in an overlay?
 		switch(overlay)

@@ -85,7 +85,7 @@ public class HUD : MonoBehaviour {
 		}
 		// The end-turn button sits flush against the right edge of the screen.
 		if(GUI.Button(new Rect(Screen.width - turnButtonHUD.width, hudSize, turnButtonHUD.width, turnButtonHUD.height), turnButtonHUD)) {
-		Messenger.Broadcast("end turn");
+		Messenger.Broadcast("new turn");
 		}
 	
 	}

@@ -563,7 +563,7 @@ public class MenuManager : MonoBehaviour
 								GoToMenuScreen("title help overview");
 								break;
 							
-							case MenuScreen.Options:
+							case MenuScreen.Settings:
 								GoToMenuScreen("title");
 								break;
 							
@@ -1082,54 +1082,55 @@ public class MenuManager : MonoBehaviour
 	{
 		int rand;		//holds the random number
 		
-		// Only the pair (0, 0) draws a sector here; any other pair passes through without loading
-		// a level.
+		// The pair bounds the draw, both ends included: (0, 9) and (10, 15) draw among those
+		// cases, and (0, 0) among all of them.
 		if (shipMax == 0 && shipMin == 0)
 		{
 			//18 possible sectors/scenarios
-			rand = Random.Range (0,18);
+			shipMax = 17;
+		}
+		rand = Random.Range (shipMin, shipMax + 1);
 		
-			switch (rand)
-			{
-				case 0: GoToSector("open space", 1);		//Sector 1, Scenario 1, Intercept Orders
-					break;
-				case 1: GoToSector("open space", 2);		//Sector 1, Scenario 2, The Global Goal
-					break;
-				case 2: GoToSector("open space", 3);		//Sector 1, Scenario 3, Hyper Intense
-					break;
-				case 3: GoToSector("kings forward", 1);		//Sector 2, Scenario 1, Guerrilla
-					break;
-				case 4: GoToSector("kings forward", 2);		//Sector 2, Scenario 2, Supply Lines
-					break;
-				case 5: GoToSector("kings forward", 3);		//Sector 2, Scenario 3, Zeal
-					break;
-				case 6: GoToSector("ascension", 1);			//Sector 3, Scenario 1, Gustwind
-					break;
-				case 7: GoToSector("ascension", 2);			//Sector 3, Scenario 2, King of the Hill
-					break;
-				case 8: GoToSector("ascension", 3);			//Sector 3, Scenario 3, Rogue
-					break;
-				case 9: GoToSector("lost rooks", 1);		//Sector 4, Scenario 1, hitman
-					break;
-				case 10: GoToSector("lost rooks", 2);		//Sector 4, Scenario 2, boogie woogie
-					break;
-				case 11: GoToSector("lost rooks", 3);		//Sector 4, Scenario 3, ordered chaos
-					break;
-				case 12: GoToSector("regent knight", 1);		//Sector 5, Scenario 1, discord
-					break;
-				case 13: GoToSector("regent knight", 2);		//Sector 5, Scenario 2, rescue op
-					break;
-				case 14: GoToSector("regent knight", 3);		//Sector 5, Scenario 3, metro
-					break;
-				case 15: GoToSector("bishops gambit", 1);		//Sector 6, Scenario 1, finale
-					break;
-				case 16: GoToSector("bishops gambit", 2);		//Sector 6, Scenario 2, balancing act
-					break;
-				case 17: GoToSector("bishops gambit", 3);		//Sector 6, Scenario 3, home turf
-					break;
-				default: Debug.LogError("Bad random number, in GoToRandomNumber. randNum = " + rand + " -MenuManger");
-					break;
-			}
+		switch (rand)
+		{
+			case 0: GoToSector("open space", 1);		//Sector 1, Scenario 1, Intercept Orders
+				break;
+			case 1: GoToSector("open space", 2);		//Sector 1, Scenario 2, The Global Goal
+				break;
+			case 2: GoToSector("open space", 3);		//Sector 1, Scenario 3, Hyper Intense
+				break;
+			case 3: GoToSector("kings forward", 1);		//Sector 2, Scenario 1, Guerrilla
+				break;
+			case 4: GoToSector("kings forward", 2);		//Sector 2, Scenario 2, Supply Lines
+				break;
+			case 5: GoToSector("kings forward", 3);		//Sector 2, Scenario 3, Zeal
+				break;
+			case 6: GoToSector("ascension", 1);			//Sector 3, Scenario 1, Gustwind
+				break;
+			case 7: GoToSector("ascension", 2);			//Sector 3, Scenario 2, King of the Hill
+				break;
+			case 8: GoToSector("ascension", 3);			//Sector 3, Scenario 3, Rogue
+				break;
+			case 9: GoToSector("lost rooks", 1);		//Sector 4, Scenario 1, hitman
+				break;
+			case 10: GoToSector("lost rooks", 2);		//Sector 4, Scenario 2, boogie woogie
+				break;
+			case 11: GoToSector("lost rooks", 3);		//Sector 4, Scenario 3, ordered chaos
+				break;
+			case 12: GoToSector("regent knight", 1);		//Sector 5, Scenario 1, discord
+				break;
+			case 13: GoToSector("regent knight", 2);		//Sector 5, Scenario 2, rescue op
+				break;
+			case 14: GoToSector("regent knight", 3);		//Sector 5, Scenario 3, metro
+				break;
+			case 15: GoToSector("bishops gambit", 1);		//Sector 6, Scenario 1, finale
+				break;
+			case 16: GoToSector("bishops gambit", 2);		//Sector 6, Scenario 2, balancing act
+				break;
+			case 17: GoToSector("bishops gambit", 3);		//Sector 6, Scenario 3, home turf
+				break;
+			default: Debug.LogError("Bad random number, in GoToRandomNumber. randNum = " + rand + " -MenuManger");
+				break;
 		}
 	}
 	

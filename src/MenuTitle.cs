@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty placeholder; its mouse handlers do nothing.
+/// The title: a click broadcasts "menu title click", which MenuBy flips its line on.
 /// </summary>
 [AddComponentMenu("Scripts/Menus/Title")]
 public class MenuTitle : MonoBehaviour {
@@ -25,6 +25,6 @@ public class MenuTitle : MonoBehaviour {
 	}
 	
 	void OnMouseDown() {
-		
+		Messenger.Broadcast("menu title click");
 	}
 }

@@ -203,7 +203,8 @@ public class Powerup : MonoBehaviour {
 	
 	void MoveCheck(float xLoc, float zLoc)
 	{
-		if (xLoc == myX && zLoc == myZ)
+		// A hull powerup is taken through HPPercent alone, so it is not given twice.
+		if (xLoc == myX && zLoc == myZ && currentPowerupType != PowerupType.HP)
 		{
 			PowerupPiece();
 		}
