@@ -14,7 +14,13 @@ public class LightManager : MonoBehaviour {
 		
 		Messenger<string>.AddListener("light state", LightState);
 		
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void MessengersOff () {
+		Messenger<string>.RemoveListener("light state", LightState);
 		
+		Messenger.RemoveListener("messengers off", MessengersOff);
 	}
 	
 	void Start () {

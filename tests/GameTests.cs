@@ -1,0 +1,442 @@
+// The in-game jobs of the game level, each reached from the start as a user would: quick start from the
+// title, then typed commands on the board (host/BoardLevel.cs: player 1 rook x 2, knight 3, king 4,
+// bishop 5 on z 0, pawns 1-4 on z 1 at x 1, 2, 5, 6; player 2 mirrored on z 7 and 6; destructables
+// of size 1 at (0, 2), 2 at (7, 2), 3 at (0, 5), 4 at (7, 5)).
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests
+{
+	// Quick start, then the wait until the first turn takes input.
+	static void ToBoard()
+	{
+		Harness.Boot();
+		Harness.Run("click start", "wait 5");
+	}
+
+	static void Run(params string[] commands)
+	{
+		Harness.Run(commands);
+	}
+
+	static GameObject Find(string name)
+	{
+		return GameObject.Find(name);
+	}
+
+	static Piece PieceOf(string name)
+	{
+		return Find(name).GetComponent<Piece>();
+	}
+
+	static Grid Cell(int x, int z)
+	{
+		return Find("grid " + x + " " + z).GetComponent<Grid>();
+	}
+
+	static GameManager Manager()
+	{
+		return GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
+	}
+
+	static string ColorOf(string name)
+	{
+		return Find(name).renderer.material.color.ToString();
+	}
+
+	static string OffsetOf(int x, int z)
+	{
+		return Find("grid " + x + " " + z).renderer.material.mainTextureOffset.ToString();
+	}
+
+	static string Text(string name)
+	{
+		GUIText text = Find(name).guiText;
+		return text ? text.text : Find(name).GetComponent<TextMesh>().text;
+	}
+
+	static void Shows(string name, string part)
+	{
+		string line = Harness.Shown(name);
+		Assert.True(line != null && line.Contains(part), name + " should show " + part + ": " + line);
+	}
+
+	static void NoErrors()
+	{
+		Assert.DoesNotContain(EnginePlayer.log, line => line.StartsWith("Error: ") || line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void MatchStartsWithTheCaptainsStatsHudAndTurnOneThenInputComesBack()
+	{
+		Harness.Boot();
+		Run("click start", "wait 0.5");
+		Assert.StartsWith("mk_", Application.loadedLevelName);
+		Shows("announcement(Clone)", " vs ");
+		Assert.NotNull(Harness.Shown("stats hp"));
+		Assert.NotNull(Harness.Shown("end turn"));
+		Assert.Contains("GUI label \"Round 1 Turn 1\"", EnginePlayer.Look());
+		Shows("current player", "Player 1");
+		Run("press Attack");
+		Assert.Equal(GameManager.State.Move, GameManager.state);
+		Run("wait 4", "press Attack");
+		Assert.Equal(GameManager.State.Attack, GameManager.state);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ButtonsGuiStateButtonsAndHudButtonsSetTheStateAndTheStatePopupShowsIt()
+	{
+		ToBoard();
+		Run("press Attack", "wait 0.1");
+		Assert.Equal(GameManager.State.Attack, GameManager.state);
+		Assert.Single(EnginePlayer.Look(), line => line.StartsWith("state popup(Clone) "));
+		Shows("state popup(Clone)", "< Attack >");
+		Run("click GUI State Rotate");
+		Assert.Equal(GameManager.State.Rotate, GameManager.state);
+		Shows(" GUI State Rotate", "texture=selectedTexture");
+		Shows("state popup(Clone)", "< Rotate >");
+		Run("click state move");
+		Assert.Equal(GameManager.State.Move, GameManager.state);
+		Run("click attackStateHUD", "wait 0.1");
+		Assert.Equal(GameManager.State.Attack, GameManager.state);
+		Assert.Equal(Manager().actionAttackColor.ToString(), Find("light").light.color.ToString());
+		Run("press Rotate", "press Move");
+		Assert.Equal(GameManager.State.Move, GameManager.state);
+		Assert.Single(EnginePlayer.Look(), line => line.StartsWith("state popup(Clone) "));
+		NoErrors();
+	}
+
+	[Fact]
+	public void EachKindMovesToALitCellPayingItsPointsAndAnOccupiedCellGivesThePopup()
+	{
+		ToBoard();
+		Run("click grid 2 1");
+		Assert.Equal("(0, 0.75)", OffsetOf(2, 2));
+		Assert.Equal("(0.125, 0.75)", OffsetOf(2, 3));
+		Assert.Equal("(0.25, 0.75)", OffsetOf(2, 4));
+		Run("click grid 2 3");
+		Assert.Equal(new Vector3(2, 0, 3), Find("player1 pawn 2").transform.position);
+		Assert.Equal(3, PieceOf("player1 pawn 2").ap);
+		string[,] moves = { { "player1 knight", "3 0", "3 1" }, { "player1 bishop", "5 0", "4 1" }, { "player1 rook", "2 0", "1 0" }, { "player1 king", "4 0", "5 0" } };
+		for (int i = 0; i < moves.GetLength(0); i++)
+		{
+			Run("click grid " + moves[i, 1], "click grid " + moves[i, 2]);
+			string[] to = moves[i, 2].Split(' ');
+			Assert.Equal(new Vector3(float.Parse(to[0]), 0, float.Parse(to[1])), Find(moves[i, 0]).transform.position);
+			Assert.Equal(4, PieceOf(moves[i, 0]).ap);
+		}
+		Run("click grid 1 1", "click grid 1 0");
+		Assert.Equal(new Vector3(1, 0, 1), Find("player1 pawn 1").transform.position);
+		Shows("popup occupied(Clone)", "Occupied");
+		NoErrors();
+	}
+
+	[Fact]
+	public void APieceTurnsToTheClickedSideCell()
+	{
+		ToBoard();
+		Run("press Rotate", "click grid 4 0");
+		Assert.Equal("(0, 0.625)", OffsetOf(3, 0));
+		Assert.Equal("(0.125, 0.625)", OffsetOf(4, -1));
+		Run("click grid 5 0");
+		Assert.Equal(90f, Find("player1 king").transform.eulerAngles.y);
+		Assert.Equal(4, PieceOf("player1 king").ap);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AttackingTakesShieldThenLifeWithPopupsDestroysAtZeroAndAnAllyGivesThePopup()
+	{
+		ToBoard();
+		Run("press Attack", "click grid 2 1", "click grid 1 1");
+		Shows("popup ally(Clone)", "Ally");
+		Assert.Equal(50, PieceOf("player1 pawn 1").shield);
+		Run("press Move", "click grid 5 1", "click grid 5 3", "press Start", "wait 3");
+		Run("click grid 5 6", "click grid 5 4", "press Attack", "click grid 5 4", "click grid 5 3");
+		Piece target = PieceOf("player1 pawn 3");
+		Assert.Equal(25, target.shield);
+		Assert.Equal(100, target.life);
+		Shows("popup shield(Clone)", "-25 S");
+		Run("press Start", "wait 3", "press Attack", "click grid 5 3", "click grid 5 4");
+		Assert.Equal(25, PieceOf("player2 pawn 3").shield);
+		target.shield = 10;
+		Run("press Start", "wait 3", "press Attack", "click grid 5 4", "click grid 5 3", "wait 0.1");
+		Assert.Equal(0, target.shield);
+		Assert.Equal(85, target.life);
+		Shows("popup life(Clone)", "-15 H");
+		Assert.True(Harness.Logged("Sound: hitShield") && Harness.Logged("Sound: hitHull"));
+		Piece enemy = PieceOf("player2 pawn 3");
+		enemy.shield = 0;
+		enemy.life = 10;
+		Run("press Start", "wait 3", "press Attack", "click grid 5 3", "click grid 5 4", "wait 0.1");
+		Assert.Null(Find("player2 pawn 3"));
+		Assert.True(Harness.Logged("Sound: destroyed"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void DestructablesLosePoolsAreDestroyedAndTheBiggestLeavesAPowerup()
+	{
+		ToBoard();
+		Run("press Attack", "click grid 1 1", "click grid 0 2", "wait 0.1");
+		Assert.False(Cell(0, 2).isDestructable);
+		Shows("popup life(Clone)", "-25 H");
+		Assert.True(Harness.Logged("Sound: destroyAsteroids"));
+		for (int round = 0; round < 8; round++)
+		{
+			Assert.True(Cell(7, 5).isDestructable);
+			Run("press Start", "wait 3", "press Attack", "click grid 6 6", "click grid 7 5");
+			Shows("popup life(Clone)", "-25 H");
+			Run("press Start", "wait 3");
+		}
+		Assert.False(Cell(7, 5).isDestructable);
+		Assert.True(Harness.Logged("Sound: destroyPlanetoid"));
+		Assert.Contains(EnginePlayer.Look(), line => line.StartsWith("powerupShell (7, 0.21, 5) "));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MovingOntoAPowerupRaisesItsStatWithItsPopup()
+	{
+		ToBoard();
+		BoardManager bm = GameObject.FindGameObjectWithTag("manager").GetComponent<BoardManager>();
+		Object.Instantiate(bm.powerupPrefab, new Vector3(1, 0.21f, 2), Quaternion.identity);
+		Run("wait 1.5");
+		string kind = Find("powerupShell").renderer.material.name;
+		Piece pawn = PieceOf("player1 pawn 1");
+		pawn.life = 50;
+		Run("click grid 1 1", "click grid 1 2");
+		switch (kind)
+		{
+			case "hpMat":
+				Assert.Equal(75, pawn.life);
+				Shows("popup life(Clone)", "+25 H");
+				break;
+			case "spMat":
+				Assert.Equal(60, pawn.shieldMax);
+				Shows("popup shield max(Clone)", "+10 S");
+				break;
+			case "apMat":
+				Assert.Equal(13, pawn.apMax);
+				Shows("popup energy max(Clone)", "+3 EX");
+				break;
+			default:
+				Assert.Equal("dmgMat", kind);
+				Assert.Equal(30, pawn.attackDamage1);
+				Shows("popup damage up(Clone)", "+5 DMG");
+				break;
+		}
+		Run("wait 1.5");
+		Assert.Null(Find("powerupShell"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void HoverFillsTheStatsPanelAndLitCellsShowCostAndDamage()
+	{
+		ToBoard();
+		Run("hover grid 4 7");
+		Assert.Equal("King", Text("stats ship"));
+		Assert.Equal("100/100", Text("stats hp"));
+		Assert.Equal("50/50", Text("stats sp"));
+		Run("hover grid 7 5");
+		Assert.Equal("Planetoid", Text("stats ship"));
+		Assert.Equal("200/200", Text("stats hp"));
+		Assert.Contains("size 4", Text("stats info"));
+		Run("click grid 4 0", "hover grid 4 1");
+		Shows("popup cost(Clone)", "1 E");
+		Run("click grid 6 1", "press Attack", "hover grid 7 2");
+		Shows("popup damage(Clone)", "25 DMG");
+		// the shield and energy nameplates hide when nothing is selected and come back with a selection
+		Messenger<string, string>.Broadcast("gui stats ship", "asteroid", " ");
+		Assert.Equal(Color.clear.ToString(), Find(" GUI Stats SP Nameplate").guiTexture.color.ToString());
+		Run("hover grid 4 0");
+		Assert.NotEqual(Color.clear.ToString(), Find(" GUI Stats SP Nameplate").guiTexture.color.ToString());
+		NoErrors();
+	}
+
+	[Fact]
+	public void StartEndTurnAndTheHudButtonPassTheTurnAndTheRoundTurnsOver()
+	{
+		ToBoard();
+		Run("press Start", "wait 3");
+		Assert.Equal(2, Manager().turn);
+		Assert.Equal("Player 2", Text("current player"));
+		Run("click end turn", "wait 3");
+		Assert.Equal(2, Manager().round);
+		Assert.Equal(1, Manager().turn);
+		Assert.Equal("Round 2", Text("current round"));
+		Run("click turnButtonHUD", "wait 3");
+		Assert.Equal(2, Manager().turn);
+		Assert.Contains("GUI label \"Round 2 Turn 2\"", EnginePlayer.Look());
+		NoErrors();
+	}
+
+	[Fact]
+	public void OverlayToggleAndNameplatesCycleTheOverlaysAndThePiecesFollow()
+	{
+		ToBoard();
+		GameManager gm = Manager();
+		Run("press Overlay Toggle");
+		Assert.Equal(gm.lifeFullColor.ToString(), ColorOf("player2 king"));
+		Run("press Overlay Toggle");
+		Assert.Equal(gm.shieldFullColor.ToString(), ColorOf("player1 king"));
+		Run("press Overlay Toggle");
+		Assert.Equal(GameManager.Overlay.Energy, GameManager.overlay);
+		Assert.Equal(Color.Lerp(gm.energyEmptyColor, gm.energyFullColor, 0.5f).ToString(), ColorOf("player1 king"));
+		Run("press Overlay Toggle");
+		Assert.Equal(gm.player1Color.ToString(), ColorOf("player1 king"));
+		Run("click GUI Stats SP Nameplate");
+		Assert.Equal(GameManager.Overlay.Shield, GameManager.overlay);
+		Assert.Equal(gm.shieldFullColor.ToString(), ColorOf("player1 pawn 1"));
+		Run("click GUI Stats SP Nameplate");
+		Assert.Equal(GameManager.Overlay.Normal, GameManager.overlay);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AvailableActionShowsThePiecesThatCanStillAct()
+	{
+		ToBoard();
+		GameManager gm = Manager();
+		Run("press Available Action");
+		Assert.Equal(gm.actionMoveColor.ToString(), ColorOf("player1 rook"));
+		Assert.Equal(gm.player2Color.ToString(), ColorOf("player2 rook"));
+		Run("click grid 4 0", "click grid 4 1");
+		Assert.Equal(gm.playerOffColor.ToString(), ColorOf("player1 king"));
+		Run("press Available Action");
+		Assert.Equal(gm.player1Color.ToString(), ColorOf("player1 rook"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void HelpOpensItsTopicsChangesTextOnATopicAndExitCloses()
+	{
+		ToBoard();
+		Run("press Help", "wait 1");
+		Assert.Equal(0.98f, Find("help overview").transform.position.x, 3);
+		Assert.Equal(0.02f, Find("help text overview").transform.position.x, 3);
+		Run("click help controls", "wait 1");
+		Assert.Equal(0.02f, Find("help text controls").transform.position.x, 3);
+		Assert.Equal(-0.98f, Find("help text overview").transform.position.x, 3);
+		Run("click help exit", "wait 1");
+		Assert.Equal(1.98f, Find("help overview").transform.position.x, 3);
+		Run("wait 1.5", "click help", "wait 1");
+		Assert.Equal(0.98f, Find("help captains").transform.position.x, 3);
+		NoErrors();
+	}
+
+	[Fact]
+	public void EscapeOpensTheMenuPagesAndQuitTitleGoesBackToTheTitle()
+	{
+		ToBoard();
+		Run("key Escape", "wait 1");
+		Assert.Equal(0.02f, Find("menu text quit").transform.position.x, 3);
+		Assert.Equal(0.98f, Find("menu main").transform.position.x, 3);
+		Run("click menu main", "wait 1");
+		Assert.Equal(0.02f, Find("menu text main").transform.position.x, 3);
+		Assert.Equal(-0.98f, Find("menu text quit").transform.position.x, 3);
+		Run("click menu quit", "wait 1", "click quit title", "wait 1");
+		Assert.Equal("a_title", Application.loadedLevelName);
+		Assert.Null(GameObject.FindGameObjectWithTag("grid"));
+		// the next match runs as the first did
+		Run("click start", "wait 5", "press Attack");
+		Assert.Equal(GameManager.State.Attack, GameManager.state);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheMenuButtonsQuitDesktopEndsTheProgram()
+	{
+		ToBoard();
+		Run("click menu", "wait 1", "click quit desktop");
+		Assert.True(EnginePlayer.quitRequested);
+	}
+
+	[Fact]
+	public void BackspaceHidesAndShowsTheGui()
+	{
+		ToBoard();
+		Run("key Backspace");
+		Assert.Null(Harness.Shown("end turn"));
+		Assert.Null(Harness.Shown("stats hp"));
+		Assert.Null(Harness.Shown(" GUI State Move"));
+		Run("key Backspace");
+		Assert.NotNull(Harness.Shown("end turn"));
+		Assert.NotNull(Harness.Shown("stats hp"));
+	}
+
+	[Fact]
+	public void TheCaptainInfoButtonHidesAndShowsTheInfo()
+	{
+		ToBoard();
+		Run("hover grid 4 0");
+		Assert.NotNull(Harness.Shown("stats info"));
+		Run("click captain info button");
+		Assert.Null(Harness.Shown("stats info"));
+		Assert.Null(Harness.Shown("stats info bg"));
+		Assert.Equal("> Show Info <", Text("captain info button"));
+		Run("click captain info button");
+		Assert.NotNull(Harness.Shown("stats info"));
+		Assert.Equal("Hide Info", Text("captain info button"));
+	}
+
+	[Fact]
+	public void CamerasSwitchZoomPanRotateAndGoToTheTurnsKing()
+	{
+		ToBoard();
+		Camera ortho = Find(" cameraOrtho").camera, persp = Find(" cameraPersp").camera, third = Find(" cameraTwoThirds").camera;
+		Assert.True(persp.enabled && !ortho.enabled && !third.enabled);
+		Run("press Camera 1");
+		Assert.True(ortho.enabled && !persp.enabled);
+		Run("press Camera Switch");
+		Assert.True(persp.enabled && !ortho.enabled);
+		Run("press Camera 3");
+		Assert.True(third.enabled && !persp.enabled);
+		Run("press Zoom In");
+		Assert.True(third.fieldOfView < 50f);
+		Transform rig = Find("camera target").transform;
+		float x = rig.position.x;
+		Run("press Pan Left");
+		Assert.NotEqual(x, rig.position.x);
+		Run("press Rotate Camera Left", "wait 1");
+		Assert.Equal(90f, rig.eulerAngles.y, 3);
+		Run("press Start", "wait 3");
+		Assert.Equal(new Vector3(4, 0, 3.5f), rig.position);
+		Assert.Equal(0f, rig.eulerAngles.y, 3);
+		NoErrors();
+	}
+
+	[Fact]
+	public void DestroyingTheOtherKingShowsTheVictoryAndItsClickGoesBackToTheTitle()
+	{
+		ToBoard();
+		Run("click grid 5 1", "click grid 5 4", "press Start", "wait 3", "press Start", "wait 3");
+		Run("click grid 5 4", "click grid 5 5", "press Attack", "click grid 5 5");
+		Piece king = PieceOf("player2 king");
+		king.shield = 0;
+		king.life = 10;
+		Run("click grid 4 7", "wait 10");
+		Assert.Null(Find("player2 king"));
+		Assert.Null(Find("player2 pawn 1"));
+		Shows("announcement(Clone)", "[ Player 1 Victory ]");
+		Run("click announcement(Clone)", "wait 1");
+		Assert.Equal("a_title", Application.loadedLevelName);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheScreenshotButtonWritesABlankImage()
+	{
+		ToBoard();
+		string file = "Kaizer_" + Application.loadedLevelName + "_1.png";
+		File.Delete(file);
+		Run("press Screenshot");
+		Assert.True(File.Exists(file));
+		Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(file).Take(4).ToArray());
+		File.Delete(file);
+	}
+}

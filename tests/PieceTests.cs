@@ -1,0 +1,163 @@
+// The pieces' jobs on the start's board (issue 3): selecting and moving each kind, rotating,
+// attacking a piece and a destructable, powerups, a king's loss, and the rules they rest on.
+// Player 1 stands at z 0 (rook 2, knight 3, king 4, bishop 5) and z 1 (pawns at x 1, 2, 5, 6),
+// facing +z; player 2 mirrors it at z 7 and 6.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PieceTests
+{
+	const string own = "(0.375, 0.75)", move1 = "(0, 0.75)", move2 = "(0.125, 0.75)", move3 = "(0.25, 0.75)";
+
+	static void ToBoard()
+	{
+		Harness.Boot();
+		Harness.Run("wait 4", "click start", "wait 6");
+	}
+
+	static void EndTurn()
+	{
+		Harness.Run("press Start", "wait 2.5");
+	}
+
+	static Piece Named(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		return go ? go.GetComponent<Piece>() : null;
+	}
+
+	// The cells "X Z" whose texture offset shows that look, in order.
+	static string Lit(string offset)
+	{
+		return string.Join(",", EnginePlayer.Look().Where(l => l.StartsWith("grid ") && l.EndsWith("offset=" + offset))
+			.Select(l => l.Substring(5, l.IndexOf(" (") - 5)).OrderBy(cell => cell));
+	}
+
+	// Player 1's pawn 2 steps to (2, 3), player 2 answers with that piece's move; round 2 begins.
+	static void Approach(string from, string to)
+	{
+		Harness.Run("click grid 2 1", "click grid 2 3");
+		EndTurn();
+		Harness.Run("click grid " + from, "click grid " + to);
+		EndTurn();
+	}
+
+	[Theory]
+	[InlineData("player1 king", "4 0", "3 0,3 1,4 1,5 0,5 1", "", "", "4 1", 4)]
+	[InlineData("player1 pawn 1", "1 1", "1 2", "0 1,1 0,1 3,2 1,2 2", "1 4", "1 4", 2)]
+	[InlineData("player1 knight", "3 0", "3 1", "2 1,2 2,4 1,4 2", "", "4 2", 3)]
+	[InlineData("player1 bishop", "5 0", "4 1,6 1", "3 2", "", "3 2", 3)]
+	[InlineData("player1 rook", "2 0", "1 0,2 1,3 0", "0 0,2 2,4 0", "", "0 0", 3)]
+	public void EachKindLightsItsCellsAndMovesForTheirCost(string piece, string cell, string tier1, string tier2, string tier3, string target, int apLeft)
+	{
+		ToBoard();
+		Harness.Run("click grid " + cell);
+		Assert.Equal(new[] { cell, tier1, tier2, tier3 }, new[] { Lit(own), Lit(move1), Lit(move2), Lit(move3) });
+		Harness.Run("click grid " + target);
+		Assert.Equal(target.Replace(" ", ", 0, "), Harness.Shown(piece).Split('(', ')')[1]);
+		Assert.Equal(apLeft, Named(piece).ap);
+		Assert.Equal("", Lit(move1) + Lit(move2));
+	}
+
+	[Fact]
+	public void AMoveNeedsItsPointsAndComesOnceATurn()
+	{
+		ToBoard();
+		Named("player1 pawn 1").ap = 1;
+		Harness.Run("click grid 1 1");
+		Assert.Equal(new[] { "1 2", "" }, new[] { Lit(move1), Lit(move2) });
+		Named("player1 pawn 1").ap = 0;
+		Harness.Run("click grid 1 1", "click grid 1 1");
+		Assert.Equal(new[] { "1 1", "" }, new[] { Lit(own), Lit(move1) });
+		Harness.Run("click grid 5 1", "click grid 5 2", "click grid 5 2");
+		Assert.Equal(new[] { "5 2", "" }, new[] { Lit(own), Lit(move1) });
+		Assert.Equal(4, Named("player1 pawn 3").ap);
+	}
+
+	[Fact]
+	public void RotatingTurnsToTheClickedSideOnceATurn()
+	{
+		ToBoard();
+		Harness.Run("press Rotate", "click grid 4 0");
+		Assert.Equal(new[] { "3 0,5 0", "4 -1" }, new[] { Lit("(0, 0.625)"), Lit("(0.125, 0.625)") });
+		Harness.Run("click grid 5 0");
+		Assert.Equal(90f, GameObject.Find("player1 king").transform.eulerAngles.y);
+		Assert.Equal(4, Named("player1 king").ap);
+		Harness.Run("click grid 4 0");
+		Assert.Equal("", Lit("(0, 0.625)") + Lit("(0.125, 0.625)"));
+		Harness.Run("press Move");
+		Assert.Equal("3 0,3 1,4 1,5 0,5 1", Lit(move1));
+	}
+
+	[Fact]
+	public void AttacksTakeShieldThenLifeDownToDestruction()
+	{
+		ToBoard();
+		Approach("2 6", "2 4");
+		Piece target = Named("player2 pawn 2");
+		target.shield = 10;
+		target.life = 30;
+		Harness.Run("press Attack", "click grid 2 3");
+		Assert.Equal("1 2,1 3,1 4,2 2,2 4,3 2,3 3,3 4", Lit("(0, 0.875)"));
+		Harness.Run("click grid 2 4");
+		Assert.Equal(new[] { 0, 15 }, new[] { target.shield, target.life });
+		Assert.Contains(EnginePlayer.Look(), l => l.Contains("\"-10 S\""));
+		Assert.Contains(EnginePlayer.Look(), l => l.Contains("\"-15 H\""));
+		Assert.True(Harness.Logged("Sound: hitShield") && Harness.Logged("Sound: hitHull"));
+		EndTurn();
+		EndTurn();
+		Harness.Run("press Attack", "click grid 2 3", "click grid 2 4", "wait 0.1");
+		Assert.Null(Named("player2 pawn 2"));
+		Assert.True(Harness.Logged("Sound: destroyed"));
+		Assert.Equal(2, GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().playersAlive);
+	}
+
+	[Fact]
+	public void AnOwnPieceIsNotAttackedWithoutSelfAttack()
+	{
+		ToBoard();
+		Harness.Run("press Attack", "click grid 1 1", "click grid 2 1");
+		Assert.Equal(new[] { 100, 50, 5 }, new[] { Named("player1 pawn 2").life, Named("player1 pawn 2").shield, Named("player1 pawn 1").ap });
+		Assert.Contains("text=\"Ally\"", Harness.Shown("popup ally(Clone)"));
+	}
+
+	[Fact]
+	public void AttackingADestructableDamagesItsPool()
+	{
+		ToBoard();
+		Harness.Run("press Attack", "click grid 1 1", "click grid 0 2", "wait 0.1");
+		Assert.False(GameObject.Find("grid 0 2").GetComponent<Grid>().isDestructable);
+		Assert.Equal(3, Named("player1 pawn 1").ap);
+		Assert.True(Harness.Logged("Sound: destroyAsteroids"));
+	}
+
+	[Fact]
+	public void APowerupRaisesTheStatOfThePieceThatTakesIt()
+	{
+		ToBoard();
+		BoardManager bm = GameObject.FindGameObjectWithTag("manager").GetComponent<BoardManager>();
+		Object.Instantiate(bm.powerupPrefab, new Vector3(1, .21f, 2), Quaternion.identity);
+		Piece pawn = Named("player1 pawn 1");
+		pawn.life = 50;
+		Harness.Run("wait 1.5", "click grid 1 1", "click grid 1 2");
+		int[] gains = { pawn.life - 50, pawn.shieldMax - 50, pawn.apMax - 10, pawn.attackDamage1 - 25 };
+		Assert.Equal(1, gains.Count(g => g > 0));
+		Assert.Contains(gains.Max(), new[] { 25, 10, 3, 5 });
+		Harness.Run("wait 1.5");
+		Assert.Null(GameObject.Find("powerup(Clone)"));
+	}
+
+	[Fact]
+	public void AKingsLossEndsTheMatch()
+	{
+		ToBoard();
+		Approach("4 7", "4 6");
+		Named("player2 king").life = 10;
+		Named("player2 king").shield = 0;
+		Harness.Run("click grid 2 3", "click grid 2 4", "press Attack", "click grid 2 4", "click grid 4 6", "wait 1");
+		Assert.Null(Named("player2 king"));
+		Assert.Null(Named("player2 pawn 1"));
+		Assert.Contains("Player 1 Victory", Harness.Shown("announcement(Clone)"));
+	}
+}
