@@ -12,6 +12,7 @@
 // (attackStateHUD, moveStateHUD, rotateStateHUD, turnButtonHUD).
 using System.Reflection;
 using UnityEngine;
+using static Parts;
 
 public static class BoardLevel
 {
@@ -333,30 +334,11 @@ public static class BoardLevel
 		piece.pawnDiagonalMovement = piece.pawnLongMove = true;
 	}
 
-	// An object at x, y, z (local to parent when there is one).
-	static GameObject Make(string name, GameObject parent, float x, float y, float z)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3(x, y, z);
-		return go;
-	}
-
 	// An inactive template for Instantiate.
 	static GameObject Template(string name)
 	{
 		GameObject go = Make(name, null, 0, 0, 0);
 		go.active = false;
-		return go;
-	}
-
-	// Something on the board: its own material and a collider.
-	static GameObject Shape(string name, GameObject parent, float x, float y, float z)
-	{
-		GameObject go = Make(name, parent, x, y, z);
-		go.AddComponent<MeshRenderer>().material = new Material() { name = name };
-		go.AddComponent<BoxCollider>();
 		return go;
 	}
 
@@ -383,22 +365,6 @@ public static class BoardLevel
 		go.transform.localEulerAngles = new Vector3(tilt, 0, 0);
 		go.AddComponent<Camera>();
 		return go;
-	}
-
-	// The component, its art fields filled with blank placeholders named for the field.
-	static T Add<T>(GameObject go) where T : Component
-	{
-		T c = go.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields())
-		{
-			if (f.FieldType == typeof(Texture2D))
-				f.SetValue(c, new Texture2D(64, 64) { name = f.Name });
-			else if (f.FieldType == typeof(Material))
-				f.SetValue(c, new Material() { name = f.Name });
-			else if (f.FieldType == typeof(AudioClip))
-				f.SetValue(c, new AudioClip() { name = f.Name });
-		}
-		return c;
 	}
 
 	static Color C(float r, float g, float b)

@@ -5,6 +5,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using static Parts;
 
 public static class TitleLevel
 {
@@ -22,7 +23,7 @@ public static class TitleLevel
 
 	public static void Build()
 	{
-		GameObject manager = Make("menu manager", 0, 0, 0, null);
+		GameObject manager = Make("menu manager", null, 0, 0, 0);
 		manager.tag = "manager";
 		manager.AddComponent<AudioSource>();
 		MenuManager mm = Add<MenuManager>(manager);
@@ -36,7 +37,7 @@ public static class TitleLevel
 		mm.easeType = iTween.EasingType.easeInOutCubic;
 
 		// The renderer only lets look show where the camera is (look lists what shows something).
-		GameObject cam = Shape("menu camera", 0, 0, -20, null);
+		GameObject cam = Shape("menu camera", null, 0, 0, -20);
 		cam.AddComponent<Camera>();
 		MenuCamera mc = cam.AddComponent<MenuCamera>();
 		mc.startYLoc = 10f;
@@ -46,17 +47,17 @@ public static class TitleLevel
 		mc.transitionLength = 1f;
 		mc.easeType = iTween.EasingType.easeInOutCubic;
 
-		Add<SectorManager>(Make("sector manager", 0, 0, 0, null));
-		StarManager stars = Make("star manager", 0, 0, 0, null).AddComponent<StarManager>();
+		Add<SectorManager>(Make("sector manager", null, 0, 0, 0));
+		StarManager stars = Make("star manager", null, 0, 0, 0).AddComponent<StarManager>();
 		stars.showStars = true;
 		for (int i = 1; i <= 4; i++)
 		{
-			GameObject field = Shape("star field " + i, 0, 0, 50, null);
+			GameObject field = Shape("star field " + i, null, 0, 0, 50);
 			field.AddComponent<Stars>();
 			field.active = false;
 			Set(stars, "starFieldPrefab" + i, field);
 		}
-		AutoRotate planet = Shape("planet", 8, 2, 10, null).AddComponent<AutoRotate>();
+		AutoRotate planet = Shape("planet", null, 8, 2, 10).AddComponent<AutoRotate>();
 		planet.speed = 10f;
 		planet.yAxis = 1f;
 
@@ -80,10 +81,10 @@ public static class TitleLevel
 		{
 			float x = (i < 9) ? new[] { 30f, 35.5f, 41f }[i / 3] : 46.34f;
 			float y = (i < 9) ? new[] { 4f, 0f, -4f }[i % 3] : -6.5f;
-			Shape(captains[i], x, y, 1, null).AddComponent<MenuCaptSelect>().captainID = captains[i];
+			Shape(captains[i], null, x, y, 1).AddComponent<MenuCaptSelect>().captainID = captains[i];
 		}
 		for (int p = 1; p <= 2; p++)
-			Shape("player " + p, 30, 4, 0, null).AddComponent<MenuCaptainPlayer>().playerID = p;
+			Shape("player " + p, null, 30, 4, 0).AddComponent<MenuCaptainPlayer>().playerID = p;
 		Text("captain headline", 40, 9, "", null).AddComponent<MenuCaptainHeadline>().baseText = "Choose a Captain";
 		Text("captain name", 52, 6, "Ko", null).AddComponent<MenuCaptain>();
 		GameObject info = Text("captain info", 52, 3, "ko description", null);
@@ -91,28 +92,28 @@ public static class TitleLevel
 		MenuCaptainInfo ci = info.AddComponent<MenuCaptainInfo>();
 		foreach (FieldInfo f in Strings(typeof(MenuCaptainInfo)))
 			f.SetValue(ci, f.Name.Replace("Desc", " description").Replace("Detail", " detail"));
-		GameObject preview = Shape("captain preview", 52, -2, 0, null);
+		GameObject preview = Shape("captain preview", null, 52, -2, 0);
 		preview.renderer.material = Add<MenuCaptainPreview>(preview).ko;
 		Button("player back", "Player 1", 34, -9, "");
 		Button("player next", "Player 2", 46, -9, "Sector Select");
-		GameObject transfer = Make("menu transfer", 0, 0, 0, null);
+		GameObject transfer = Make("menu transfer", null, 0, 0, 0);
 		transfer.tag = "transfer";
 		transfer.AddComponent<MenuTransfer>();
 
 		// sector select (80, 0): the sector view slides in and out with the scenario view
-		GameObject sectorView = Make("sector group", 80, -8.5f, 0, null);
+		GameObject sectorView = Make("sector group", null, 80, -8.5f, 0);
 		sectorView.AddComponent<MenuSectorGroup>().groupId = "sector";
-		GameObject scenarioView = Make("scenario group", 80, -28.5f, 0, null);
+		GameObject scenarioView = Make("scenario group", null, 80, -28.5f, 0);
 		scenarioView.AddComponent<MenuSectorGroup>().groupId = "scenario";
 		for (int s = 0; s < sectors.Length; s++)
 		{
 			float x = -12 + (s % 4) * 5, y = (s < 4) ? 12 : 8;
-			Shape(sectors[s], x, y, 0, sectorView).AddComponent<MenuSectorHighlight>().sectorID = sectors[s];
-			Shape(sectors[s] + " map", x, y, 1, sectorView).AddComponent<MenuSector>().sectorID = sectors[s];
+			Shape(sectors[s], sectorView, x, y, 0).AddComponent<MenuSectorHighlight>().sectorID = sectors[s];
+			Shape(sectors[s] + " map", sectorView, x, y, 1).AddComponent<MenuSector>().sectorID = sectors[s];
 			for (int v = 1; v <= variants[s]; v++)
 				Text(sectors[s] + " " + v, -14 + v * 2, 16 - s * 2, v.ToString(), scenarioView).AddComponent<MenuSectorActive>().sectorID = sectors[s];
 		}
-		Add<MenuSectorPreview>(Shape("sector preview", 92, 4, 0, null));
+		Add<MenuSectorPreview>(Shape("sector preview", null, 92, 4, 0));
 		MenuSectorPreviewText title = Text("sector title", 92, 0, "Open Space 1", null).AddComponent<MenuSectorPreviewText>();
 		foreach (FieldInfo f in Strings(typeof(MenuSectorPreviewText)))
 			f.SetValue(title, Words(f.Name));
@@ -138,28 +139,9 @@ public static class TitleLevel
 		Button("play", "Play", 92, -9, "");
 	}
 
-	// An object at x, y, z (local to parent when there is one).
-	static GameObject Make(string name, float x, float y, float z, GameObject parent)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3(x, y, z);
-		return go;
-	}
-
-	// Something the mouse can hit, with its own material.
-	static GameObject Shape(string name, float x, float y, float z, GameObject parent)
-	{
-		GameObject go = Make(name, x, y, z, parent);
-		go.AddComponent<MeshRenderer>().material = new Material() { name = name };
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
 	static GameObject Text(string name, float x, float y, string text, GameObject parent)
 	{
-		GameObject go = Shape(name, x, y, 0, parent);
+		GameObject go = Shape(name, parent, x, y, 0);
 		go.AddComponent<TextMesh>().text = text;
 		return go;
 	}
@@ -172,22 +154,6 @@ public static class TitleLevel
 		b.hoverText = "> " + label + " <";
 		b.altText = b.altClickText = alt;
 		b.altHoverText = "> " + alt + " <";
-	}
-
-	// The component, its art fields filled with blank placeholders named for the field.
-	static T Add<T>(GameObject go) where T : Component
-	{
-		T c = go.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields())
-		{
-			if (f.FieldType == typeof(Texture2D))
-				f.SetValue(c, new Texture2D(1, 1) { name = f.Name });
-			else if (f.FieldType == typeof(Material))
-				f.SetValue(c, new Material() { name = f.Name });
-			else if (f.FieldType == typeof(AudioClip))
-				f.SetValue(c, new AudioClip() { name = f.Name });
-		}
-		return c;
 	}
 
 	static FieldInfo[] Strings(Type type)

@@ -582,7 +582,8 @@ namespace UnityEngine
 		// ---- what is shown ----
 		internal static List<string> Look()
 		{
-			List<string> lines = new List<string>();
+			// What the whole screen shows first: the level and its sky.
+			List<string> lines = new List<string> { "level " + Application.loadedLevelName + " skybox=" + (RenderSettings.skybox ? RenderSettings.skybox.name : "none") + " ambient=" + RenderSettings.ambientLight };
 			foreach (GameObject g in objects)
 			{
 				if (g.destroyed || !g.activeInHierarchy)

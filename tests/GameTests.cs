@@ -9,13 +9,6 @@ using Xunit;
 
 public class GameTests
 {
-	// Quick start, then the wait until the first turn takes input.
-	static void ToBoard()
-	{
-		Harness.Boot();
-		Harness.Run("click start", "wait 5");
-	}
-
 	static void Run(params string[] commands)
 	{
 		Harness.Run(commands);
@@ -89,7 +82,7 @@ public class GameTests
 	[Fact]
 	public void ButtonsGuiStateButtonsAndHudButtonsSetTheStateAndTheStatePopupShowsIt()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("press Attack", "wait 0.1");
 		Assert.Equal(GameManager.State.Attack, GameManager.state);
 		Assert.Single(EnginePlayer.Look(), line => line.StartsWith("state popup(Clone) "));
@@ -110,77 +103,9 @@ public class GameTests
 	}
 
 	[Fact]
-	public void EachKindMovesToALitCellPayingItsPointsAndAnOccupiedCellGivesThePopup()
-	{
-		ToBoard();
-		Run("click grid 2 1");
-		Assert.Equal("(0, 0.75)", OffsetOf(2, 2));
-		Assert.Equal("(0.125, 0.75)", OffsetOf(2, 3));
-		Assert.Equal("(0.25, 0.75)", OffsetOf(2, 4));
-		Run("click grid 2 3");
-		Assert.Equal(new Vector3(2, 0, 3), Find("player1 pawn 2").transform.position);
-		Assert.Equal(3, PieceOf("player1 pawn 2").ap);
-		string[,] moves = { { "player1 knight", "3 0", "3 1" }, { "player1 bishop", "5 0", "4 1" }, { "player1 rook", "2 0", "1 0" }, { "player1 king", "4 0", "5 0" } };
-		for (int i = 0; i < moves.GetLength(0); i++)
-		{
-			Run("click grid " + moves[i, 1], "click grid " + moves[i, 2]);
-			string[] to = moves[i, 2].Split(' ');
-			Assert.Equal(new Vector3(float.Parse(to[0]), 0, float.Parse(to[1])), Find(moves[i, 0]).transform.position);
-			Assert.Equal(4, PieceOf(moves[i, 0]).ap);
-		}
-		Run("click grid 1 1", "click grid 1 0");
-		Assert.Equal(new Vector3(1, 0, 1), Find("player1 pawn 1").transform.position);
-		Shows("popup occupied(Clone)", "Occupied");
-		NoErrors();
-	}
-
-	[Fact]
-	public void APieceTurnsToTheClickedSideCell()
-	{
-		ToBoard();
-		Run("press Rotate", "click grid 4 0");
-		Assert.Equal("(0, 0.625)", OffsetOf(3, 0));
-		Assert.Equal("(0.125, 0.625)", OffsetOf(4, -1));
-		Run("click grid 5 0");
-		Assert.Equal(90f, Find("player1 king").transform.eulerAngles.y);
-		Assert.Equal(4, PieceOf("player1 king").ap);
-		NoErrors();
-	}
-
-	[Fact]
-	public void AttackingTakesShieldThenLifeWithPopupsDestroysAtZeroAndAnAllyGivesThePopup()
-	{
-		ToBoard();
-		Run("press Attack", "click grid 2 1", "click grid 1 1");
-		Shows("popup ally(Clone)", "Ally");
-		Assert.Equal(50, PieceOf("player1 pawn 1").shield);
-		Run("press Move", "click grid 5 1", "click grid 5 3", "press Start", "wait 3");
-		Run("click grid 5 6", "click grid 5 4", "press Attack", "click grid 5 4", "click grid 5 3");
-		Piece target = PieceOf("player1 pawn 3");
-		Assert.Equal(25, target.shield);
-		Assert.Equal(100, target.life);
-		Shows("popup shield(Clone)", "-25 S");
-		Run("press Start", "wait 3", "press Attack", "click grid 5 3", "click grid 5 4");
-		Assert.Equal(25, PieceOf("player2 pawn 3").shield);
-		target.shield = 10;
-		Run("press Start", "wait 3", "press Attack", "click grid 5 4", "click grid 5 3", "wait 0.1");
-		Assert.Equal(0, target.shield);
-		Assert.Equal(85, target.life);
-		Shows("popup life(Clone)", "-15 H");
-		Assert.True(Harness.Logged("Sound: hitShield") && Harness.Logged("Sound: hitHull"));
-		Piece enemy = PieceOf("player2 pawn 3");
-		enemy.shield = 0;
-		enemy.life = 10;
-		Run("press Start", "wait 3", "press Attack", "click grid 5 3", "click grid 5 4", "wait 0.1");
-		Assert.Null(Find("player2 pawn 3"));
-		Assert.True(Harness.Logged("Sound: destroyed"));
-		NoErrors();
-	}
-
-	[Fact]
 	public void DestructablesLosePoolsAreDestroyedAndTheBiggestLeavesAPowerup()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("press Attack", "click grid 1 1", "click grid 0 2", "wait 0.1");
 		Assert.False(Cell(0, 2).isDestructable);
 		Shows("popup life(Clone)", "-25 H");
@@ -201,7 +126,7 @@ public class GameTests
 	[Fact]
 	public void MovingOntoAPowerupRaisesItsStatWithItsPopup()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		BoardManager bm = GameObject.FindGameObjectWithTag("manager").GetComponent<BoardManager>();
 		Object.Instantiate(bm.powerupPrefab, new Vector3(1, 0.21f, 2), Quaternion.identity);
 		Run("wait 1.5");
@@ -237,7 +162,7 @@ public class GameTests
 	[Fact]
 	public void HoverFillsTheStatsPanelAndLitCellsShowCostAndDamage()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("hover grid 4 7");
 		Assert.Equal("King", Text("stats ship"));
 		Assert.Equal("100/100", Text("stats hp"));
@@ -261,7 +186,7 @@ public class GameTests
 	[Fact]
 	public void StartEndTurnAndTheHudButtonPassTheTurnAndTheRoundTurnsOver()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("press Start", "wait 3");
 		Assert.Equal(2, Manager().turn);
 		Assert.Equal("Player 2", Text("current player"));
@@ -278,7 +203,7 @@ public class GameTests
 	[Fact]
 	public void OverlayToggleAndNameplatesCycleTheOverlaysAndThePiecesFollow()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		GameManager gm = Manager();
 		Run("press Overlay Toggle");
 		Assert.Equal(gm.lifeFullColor.ToString(), ColorOf("player2 king"));
@@ -300,7 +225,7 @@ public class GameTests
 	[Fact]
 	public void AvailableActionShowsThePiecesThatCanStillAct()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		GameManager gm = Manager();
 		Run("press Available Action");
 		Assert.Equal(gm.actionMoveColor.ToString(), ColorOf("player1 rook"));
@@ -315,7 +240,7 @@ public class GameTests
 	[Fact]
 	public void HelpOpensItsTopicsChangesTextOnATopicAndExitCloses()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("press Help", "wait 1");
 		Assert.Equal(0.98f, Find("help overview").transform.position.x, 3);
 		Assert.Equal(0.02f, Find("help text overview").transform.position.x, 3);
@@ -332,7 +257,7 @@ public class GameTests
 	[Fact]
 	public void EscapeOpensTheMenuPagesAndQuitTitleGoesBackToTheTitle()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("key Escape", "wait 1");
 		Assert.Equal(0.02f, Find("menu text quit").transform.position.x, 3);
 		Assert.Equal(0.98f, Find("menu main").transform.position.x, 3);
@@ -351,7 +276,7 @@ public class GameTests
 	[Fact]
 	public void TheMenuButtonsQuitDesktopEndsTheProgram()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("click menu", "wait 1", "click quit desktop");
 		Assert.True(EnginePlayer.quitRequested);
 	}
@@ -359,7 +284,7 @@ public class GameTests
 	[Fact]
 	public void BackspaceHidesAndShowsTheGui()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("key Backspace");
 		Assert.Null(Harness.Shown("end turn"));
 		Assert.Null(Harness.Shown("stats hp"));
@@ -372,7 +297,7 @@ public class GameTests
 	[Fact]
 	public void TheCaptainInfoButtonHidesAndShowsTheInfo()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("hover grid 4 0");
 		Assert.NotNull(Harness.Shown("stats info"));
 		Run("click captain info button");
@@ -387,7 +312,7 @@ public class GameTests
 	[Fact]
 	public void CamerasSwitchZoomPanRotateAndGoToTheTurnsKing()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Camera ortho = Find(" cameraOrtho").camera, persp = Find(" cameraPersp").camera, third = Find(" cameraTwoThirds").camera;
 		Assert.True(persp.enabled && !ortho.enabled && !third.enabled);
 		Run("press Camera 1");
@@ -413,7 +338,7 @@ public class GameTests
 	[Fact]
 	public void DestroyingTheOtherKingShowsTheVictoryAndItsClickGoesBackToTheTitle()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Run("click grid 5 1", "click grid 5 4", "press Start", "wait 3", "press Start", "wait 3");
 		Run("click grid 5 4", "click grid 5 5", "press Attack", "click grid 5 5");
 		Piece king = PieceOf("player2 king");
@@ -431,7 +356,7 @@ public class GameTests
 	[Fact]
 	public void TheScreenshotButtonWritesABlankImage()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		string file = "Kaizer_" + Application.loadedLevelName + "_1.png";
 		File.Delete(file);
 		Run("press Screenshot");

@@ -14,6 +14,13 @@ static class Harness
 		Program.Start();
 	}
 
+	// Quick start from the title, then the wait until the first turn takes input.
+	public static void ToBoard()
+	{
+		Boot();
+		Run("click start", "wait 5");
+	}
+
 	public static void Run(params string[] lines)
 	{
 		foreach (string line in lines)

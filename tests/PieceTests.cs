@@ -1,5 +1,5 @@
-// The pieces' jobs on the start's board (issue 3): selecting and moving each kind, rotating,
-// attacking a piece and a destructable, powerups, a king's loss, and the rules they rest on.
+// The pieces' jobs on the start's board: selecting and moving each kind, rotating, attacking a piece
+// and the rules they rest on (destructables, powerups and a king's loss are in GameTests).
 // Player 1 stands at z 0 (rook 2, knight 3, king 4, bishop 5) and z 1 (pawns at x 1, 2, 5, 6),
 // facing +z; player 2 mirrors it at z 7 and 6.
 using System.Linq;
@@ -9,12 +9,6 @@ using Xunit;
 public class PieceTests
 {
 	const string own = "(0.375, 0.75)", move1 = "(0, 0.75)", move2 = "(0.125, 0.75)", move3 = "(0.25, 0.75)";
-
-	static void ToBoard()
-	{
-		Harness.Boot();
-		Harness.Run("wait 4", "click start", "wait 6");
-	}
 
 	static void EndTurn()
 	{
@@ -51,7 +45,7 @@ public class PieceTests
 	[InlineData("player1 rook", "2 0", "1 0,2 1,3 0", "0 0,2 2,4 0", "", "0 0", 3)]
 	public void EachKindLightsItsCellsAndMovesForTheirCost(string piece, string cell, string tier1, string tier2, string tier3, string target, int apLeft)
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Harness.Run("click grid " + cell);
 		Assert.Equal(new[] { cell, tier1, tier2, tier3 }, new[] { Lit(own), Lit(move1), Lit(move2), Lit(move3) });
 		Harness.Run("click grid " + target);
@@ -61,9 +55,13 @@ public class PieceTests
 	}
 
 	[Fact]
-	public void AMoveNeedsItsPointsAndComesOnceATurn()
+	public void AMoveNeedsItsPointsAFreeCellAndComesOnceATurn()
 	{
-		ToBoard();
+		Harness.ToBoard();
+		Harness.Run("click grid 1 1", "click grid 2 1", "wait 0.1");
+		Assert.Equal(new[] { "", "5" }, new[] { Lit(move2), Named("player1 pawn 1").ap.ToString() });
+		Assert.StartsWith("player1 pawn 1 (1, 0, 1)", Harness.Shown("player1 pawn 1"));
+		Assert.Contains("Occupied", Harness.Shown("popup occupied(Clone)"));
 		Named("player1 pawn 1").ap = 1;
 		Harness.Run("click grid 1 1");
 		Assert.Equal(new[] { "1 2", "" }, new[] { Lit(move1), Lit(move2) });
@@ -78,7 +76,7 @@ public class PieceTests
 	[Fact]
 	public void RotatingTurnsToTheClickedSideOnceATurn()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Harness.Run("press Rotate", "click grid 4 0");
 		Assert.Equal(new[] { "3 0,5 0", "4 -1" }, new[] { Lit("(0, 0.625)"), Lit("(0.125, 0.625)") });
 		Harness.Run("click grid 5 0");
@@ -93,7 +91,7 @@ public class PieceTests
 	[Fact]
 	public void AttacksTakeShieldThenLifeDownToDestruction()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Approach("2 6", "2 4");
 		Piece target = Named("player2 pawn 2");
 		target.shield = 10;
@@ -116,48 +114,9 @@ public class PieceTests
 	[Fact]
 	public void AnOwnPieceIsNotAttackedWithoutSelfAttack()
 	{
-		ToBoard();
+		Harness.ToBoard();
 		Harness.Run("press Attack", "click grid 1 1", "click grid 2 1");
 		Assert.Equal(new[] { 100, 50, 5 }, new[] { Named("player1 pawn 2").life, Named("player1 pawn 2").shield, Named("player1 pawn 1").ap });
 		Assert.Contains("text=\"Ally\"", Harness.Shown("popup ally(Clone)"));
-	}
-
-	[Fact]
-	public void AttackingADestructableDamagesItsPool()
-	{
-		ToBoard();
-		Harness.Run("press Attack", "click grid 1 1", "click grid 0 2", "wait 0.1");
-		Assert.False(GameObject.Find("grid 0 2").GetComponent<Grid>().isDestructable);
-		Assert.Equal(3, Named("player1 pawn 1").ap);
-		Assert.True(Harness.Logged("Sound: destroyAsteroids"));
-	}
-
-	[Fact]
-	public void APowerupRaisesTheStatOfThePieceThatTakesIt()
-	{
-		ToBoard();
-		BoardManager bm = GameObject.FindGameObjectWithTag("manager").GetComponent<BoardManager>();
-		Object.Instantiate(bm.powerupPrefab, new Vector3(1, .21f, 2), Quaternion.identity);
-		Piece pawn = Named("player1 pawn 1");
-		pawn.life = 50;
-		Harness.Run("wait 1.5", "click grid 1 1", "click grid 1 2");
-		int[] gains = { pawn.life - 50, pawn.shieldMax - 50, pawn.apMax - 10, pawn.attackDamage1 - 25 };
-		Assert.Equal(1, gains.Count(g => g > 0));
-		Assert.Contains(gains.Max(), new[] { 25, 10, 3, 5 });
-		Harness.Run("wait 1.5");
-		Assert.Null(GameObject.Find("powerup(Clone)"));
-	}
-
-	[Fact]
-	public void AKingsLossEndsTheMatch()
-	{
-		ToBoard();
-		Approach("4 7", "4 6");
-		Named("player2 king").life = 10;
-		Named("player2 king").shield = 0;
-		Harness.Run("click grid 2 3", "click grid 2 4", "press Attack", "click grid 2 4", "click grid 4 6", "wait 1");
-		Assert.Null(Named("player2 king"));
-		Assert.Null(Named("player2 pawn 1"));
-		Assert.Contains("Player 1 Victory", Harness.Shown("announcement(Clone)"));
 	}
 }
