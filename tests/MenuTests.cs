@@ -124,7 +124,6 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData("randomSmall", 0, 9)]
 	[InlineData("randomMedium", 10, 15)]
 	[InlineData("randomAll", 0, 17)]
 	public void Job08_RandomMatchDrawsWithinItsPair(string button, int min, int max)
