@@ -168,6 +168,8 @@ public class MenuManager : MonoBehaviour
 	
 	private float captSelectHelpMenuScreenX = 40.0f;
 	private float captSelectHelpMenuScreenY = 27.0f;
+	private float captSelectHelp2MenuScreenX = 40.0f;
+	private float captSelectHelp2MenuScreenY = 54.0f;
 	private float sectorSelectMenuScreenX = 80.0f;
 	private float sectorSelectMenuScreenY;
 	
@@ -383,6 +385,15 @@ public class MenuManager : MonoBehaviour
 				
 				break;
 				
+		//captain select help 2
+			case "captain select help 2":
+		
+				currentMenuScreen = MenuScreen.CaptainSelectHelp2;
+			
+				Messenger<float, float>.Broadcast(cameraMove, captSelectHelp2MenuScreenX, captSelectHelp2MenuScreenY);
+				
+				break;
+				
 				
 		//SECTOR SELECT	
 			case "sector select":
@@ -525,8 +536,6 @@ public class MenuManager : MonoBehaviour
 								break;
 							
 							case MenuScreen.CaptainSelectHelp:
-								// "captain select help 2" has no case in GoToMenuScreen and falls
-								// to its default log.
 								GoToMenuScreen("captain select help 2");
 								break;
 							
@@ -573,6 +582,10 @@ public class MenuManager : MonoBehaviour
 							
 							case MenuScreen.CaptainSelectHelp:
 								GoToMenuScreen("captain select");
+								break;
+							
+							case MenuScreen.CaptainSelectHelp2:
+								GoToMenuScreen("captain select help");
 								break;
 							
 							case MenuScreen.SectorSelect:

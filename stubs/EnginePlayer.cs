@@ -605,7 +605,7 @@ namespace UnityEngine
 				if (r != null && r.enabled)
 				{
 					Material m = r.mat;
-					parts.Add(m ? "material=" + m.name + " color=" + m.color + " offset=" + m.mainTextureOffset : "material=none");
+					parts.Add(m ? "material=" + m.name + (m.mainTexture ? " texture=" + m.mainTexture.name : "") + " color=" + m.color + " offset=" + m.mainTextureOffset : "material=none");
 				}
 				if (parts.Count > 0)
 					lines.Add(g.name + " " + g.transform.position + " " + string.Join(" ", parts));

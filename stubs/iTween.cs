@@ -168,9 +168,22 @@ public class iTween : MonoBehaviour
 			go.renderer.material.color = c;
 	}
 
+	// The newest tween of a kind on an object takes over from the running one: position, rotation, scale, colour (fades
+	// too) and shake each apart; sounds all play. A shake keeps the rest position of the one it takes over from.
 	void Begin()
 	{
 		begun = true;
+		Vector3? rest = null;
+		foreach (Component c in gameObject.components.ToArray())
+		{
+			iTween other = c as iTween;
+			if (other == null || other == this || !other.begun || other.done || kind == Kind.Stab || Group(other.kind) != Group(kind))
+				continue;
+			if (kind == Kind.Shake)
+				rest = other.start;
+			other.done = true;
+			Destroy(other);
+		}
 		if (kind == Kind.Color)
 		{
 			startColor = GetColor(gameObject);
@@ -178,7 +191,7 @@ public class iTween : MonoBehaviour
 		}
 		if (kind == Kind.Shake)
 		{
-			start = transform.position;
+			start = rest ?? transform.position;
 			return;
 		}
 		if (kind == Kind.Stab)
@@ -189,6 +202,8 @@ public class iTween : MonoBehaviour
 		else if (kind == Kind.Rotate)
 			end = new Vector3(start.x + Delta(start.x, end.x), start.y + Delta(start.y, end.y), start.z + Delta(start.z, end.z));
 	}
+
+	static Kind Group(Kind kind) { return kind == Kind.Fade ? Kind.Color : kind; }
 
 	// The shortest way round from a to b, in degrees.
 	static float Delta(float a, float b)

@@ -45,7 +45,7 @@ public class MenuTests
 	public void Job02_VersusMovesToCaptainSelect()
 	{
 		Harness.Boot();
-		Harness.Run("wait 4", "click vs", "wait 1.5");
+		Harness.Run("wait 1", "click vs", "wait 4");
 		Assert.Equal("40 0 -20", At("menu camera"));
 	}
 
@@ -94,7 +94,9 @@ public class MenuTests
 		Assert.Equal(new[] { "Kings Forward 1", "Guerrilla" }, new[] { Text("sector title"), Text("sector info") });
 		Harness.Run("click kings forward 3");
 		Assert.Equal(new[] { "Kings Forward 3", "Zeal", "1" }, new[] { Text("sector title"), Text("sector info"), Text("kings forward 1") });
-		Assert.Equal("kingsForward3", GameObject.Find("sector preview").renderer.material.mainTexture.name);
+		Assert.Contains("texture=kingsForward3 ", Harness.Shown("sector preview"));
+		Harness.Run("click rift 2");
+		Assert.Contains("texture=rift2 ", Harness.Shown("sector preview"));
 		Harness.Run("click scenario button", "wait 2");
 		Assert.Equal("Choose a Scenario", Text("sector headline"));
 		Assert.Equal(new[] { "80 -8.5 0", "80 -28.5 0" }, new[] { At("scenario group"), At("sector group") });
@@ -151,8 +153,15 @@ public class MenuTests
 		Assert.Equal("0 0 -20", At("menu camera"));
 		Harness.Run("click vs", "click help", "wait 1.5");
 		Assert.Equal("40 27 -20", At("menu camera"));
+		Harness.Run("click next", "wait 1.5");
+		Assert.Equal("40 54 -20", At("menu camera"));
 		Harness.Run("click back", "wait 1.5");
+		Assert.Equal("40 27 -20", At("menu camera"));
+		Harness.Run("click next", "click next", "wait 1.5");
 		Assert.Equal("40 0 -20", At("menu camera"));
+		Harness.Run("click help", "click back", "wait 1.5");
+		Assert.Equal("40 0 -20", At("menu camera"));
+		Assert.False(Harness.Logged("No case found"));
 	}
 
 	[Fact]
