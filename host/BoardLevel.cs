@@ -150,8 +150,11 @@ public static class BoardLevel
 			button.clickText = "» " + text + " «";
 		}
 
-		// cameras: the rig follows the turn's king; the object tagged camera turns the board popups
-		GameObject rig = Make("camera target", null, 3.5f, 0, 0);
+		// cameras: the rig follows the turn's king, facing away from its player's "up" (CameraTarget), so at rest it
+		// stands on the board's middle turned round, with the cameras on player 1's side; the object tagged camera turns
+		// the board popups
+		GameObject rig = Make("camera target", null, 3.5f, 0, 3.5f);
+		rig.transform.eulerAngles = new Vector3(0, 180, 0);
 		rig.tag = "camera";
 		CameraTarget target = rig.AddComponent<CameraTarget>();
 		target.rotateTime = target.movementTime = 0.5f;
@@ -159,7 +162,7 @@ public static class BoardLevel
 		target.rotationIncrement = 90f;
 		target.startTime = 3f;
 		target.startYLoc = 6f;
-		target.startZLoc = -6f;
+		target.startZLoc = 6f;
 		target.easeType = target.turnEaseType = iTween.EasingType.easeInOutCubic;
 		target.doStartAnimation = target.centerOnKing = true;
 		target.panRate = 6f;
@@ -172,17 +175,18 @@ public static class BoardLevel
 		co.zoomInMax = 3f;
 		co.zoomOutMax = 12f;
 		co.zoomRate = 6f;
-		CameraPersp cp = Lens(" cameraPersp", rig, 6, -6, 45).AddComponent<CameraPersp>();
+		CameraPersp cp = Lens(" cameraPersp", rig, 6, 6, 45).AddComponent<CameraPersp>();
 		cp.yZoomInMax = 3f;
 		cp.yZoomOutMax = 10f;
-		cp.zZoomInMax = -3f;
-		cp.zZoomOutMax = -10f;
+		// zooming in lowers and flattens the view and draws it back a little; zooming out raises and steepens it
+		cp.zZoomInMax = 7f;
+		cp.zZoomOutMax = 5f;
 		cp.rotateMin = 30f;
 		cp.rotateMax = 60f;
 		cp.rotateDefault = 45f;
 		cp.mousewheelScale = 1f;
 		cp.shakeRate = 0.01f;
-		CameraTwoThirds c3 = Lens(" cameraTwoThirds", rig, 8, -4, 60).AddComponent<CameraTwoThirds>();
+		CameraTwoThirds c3 = Lens(" cameraTwoThirds", rig, 8, 4, 60).AddComponent<CameraTwoThirds>();
 		c3.fovStandard = 50f;
 		c3.fovInMax = 30f;
 		c3.fovOutMax = 80f;
@@ -260,7 +264,9 @@ public static class BoardLevel
 		{
 			GameObject text = Label("stats " + ((ids[i] == "") ? tags[i] : ids[i]), stats, 0.2f, -0.04f * i, " ");
 			text.tag = tags[i];
-			Add<GUIStats>(text).id = ids[i];
+			GUIStats readout = Add<GUIStats>(text);
+			readout.id = ids[i];
+			readout.offMat.color = Color.gray;
 		}
 		string[] plates = { "HP", "SP", "AP" }, fields = { "life", "shield", "energy" };
 		for (int i = 0; i < plates.Length; i++)
@@ -329,6 +335,8 @@ public static class BoardLevel
 	{
 		GameObject go = Shape(name, null, x, 0, z);
 		go.tag = owner;
+		// the mouse passes through a piece to the cell under it
+		go.layer = 2;
 		go.transform.eulerAngles = new Vector3(0, facing, 0);
 		Piece piece = (Piece)go.AddComponent(typeof(Piece).Assembly.GetType("Piece" + Title(kind)));
 		piece.pawnDiagonalMovement = piece.pawnLongMove = true;
@@ -358,11 +366,11 @@ public static class BoardLevel
 		return texture;
 	}
 
-	// A camera of the rig, y up and z back, tilted down by the angle.
+	// A camera of the rig, y up and z back from the rig's front, looking back over it tilted down by the angle.
 	static GameObject Lens(string name, GameObject rig, float y, float z, float tilt)
 	{
 		GameObject go = Make(name, rig, 0, y, z);
-		go.transform.localEulerAngles = new Vector3(tilt, 0, 0);
+		go.transform.localEulerAngles = new Vector3(tilt, 180, 0);
 		go.AddComponent<Camera>();
 		return go;
 	}

@@ -50,6 +50,27 @@ public static class Program
 				else
 					Debug.Log("no key named " + arg);
 				break;
+			// The mouse wheel turned by an amount for a frame.
+			case "wheel":
+				float turned;
+				if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out turned))
+					EnginePlayer.MoveAxis("Mouse ScrollWheel", turned);
+				else
+					Debug.Log("wheel takes an amount");
+				break;
+			// The mouse moved by an amount with a button held, for a frame: "drag Pan Hold 1 -0.5".
+			case "drag":
+				string[] words = arg.Split(' ');
+				float dx, dy;
+				if (words.Length > 2 && float.TryParse(words[words.Length - 2], NumberStyles.Float, CultureInfo.InvariantCulture, out dx) && float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out dy))
+				{
+					EnginePlayer.PressButton(string.Join(" ", words, 0, words.Length - 2));
+					EnginePlayer.MoveAxis("Mouse Horizontal", dx);
+					EnginePlayer.MoveAxis("Mouse Vertical", dy);
+				}
+				else
+					Debug.Log("drag takes a button and two amounts");
+				break;
 			case "wait":
 				float seconds;
 				if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
@@ -69,7 +90,7 @@ public static class Program
 			case "":
 				break;
 			default:
-				Console.WriteLine("commands: click NAME, hover NAME, press BUTTON, key KEYCODE, wait SECONDS, look, quit");
+				Console.WriteLine("commands: click NAME, hover NAME, press BUTTON, key KEYCODE, wheel AMOUNT, drag BUTTON DX DY, wait SECONDS, look, quit");
 				break;
 		}
 		EnginePlayer.Frame();

@@ -377,6 +377,7 @@ public class Piece : MonoBehaviour
 	{
 		activePiece = (owner == "player" + turn);
 		isSelected = false;
+		highlight = gm.isHighlightActive;
 		if(activePiece)
 		{
 			hasMovedThisTurn = false;

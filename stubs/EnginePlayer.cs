@@ -28,6 +28,8 @@ public static class EnginePlayer
 
 	public static void PressButton(string button) { Scene.nextButtons.Add(button); }
 	public static void PressKey(KeyCode key) { Scene.nextKeys.Add(key); }
+	// An input axis ("Mouse ScrollWheel", "Mouse Horizontal", "Mouse Vertical") at that value for the next frame.
+	public static void MoveAxis(string axis, float value) { Scene.nextAxes[axis] = value; }
 
 	public static bool Click(string name) { return Scene.Click(name); }
 	public static bool Hover(string name) { return Scene.Hover(name); }
@@ -46,6 +48,7 @@ namespace UnityEngine
 		internal static readonly Dictionary<int, Action> levelsByIndex = new Dictionary<int, Action>();
 		internal static readonly HashSet<string> buttons = new HashSet<string>(), nextButtons = new HashSet<string>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), nextKeys = new HashSet<KeyCode>();
+		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>(), nextAxes = new Dictionary<string, float>();
 		internal static readonly List<string> guiButtons = new List<string>(), lastGuiButtons = new List<string>(), guiLabels = new List<string>();
 		static readonly List<Object> pendingDestroys = new List<Object>();
 		internal static double clock;
@@ -73,13 +76,17 @@ namespace UnityEngine
 			keys.Clear();
 			keys.UnionWith(nextKeys);
 			nextKeys.Clear();
+			axes.Clear();
+			foreach (KeyValuePair<string, float> a in nextAxes)
+				axes[a.Key] = a.Value;
+			nextAxes.Clear();
 
 			foreach (KeyValuePair<GameObject, bool> m in mouseQueue.ToArray())
 				DeliverMouse(m.Key, m.Value);
 			mouseQueue.Clear();
 			if (hovered != null && (!hovered || !hovered.activeInHierarchy))
 				hovered = null;
-			if (hovered != null && hovered.layer == 2)
+			if (hovered != null && !Reachable(hovered))
 			{
 				GameObject old = hovered;
 				hovered = null;
@@ -120,6 +127,7 @@ namespace UnityEngine
 			Compact();
 			buttons.Clear();
 			keys.Clear();
+			axes.Clear();
 		}
 
 		static void RunAll(string message)
@@ -516,10 +524,26 @@ namespace UnityEngine
 		}
 
 		// ---- mouse ----
+		// What the mouse can point at: an enabled GUI text or texture on the screen, or an enabled collider not on layer 2.
+		static bool Reachable(GameObject g)
+		{
+			if (!g || !g.activeInHierarchy)
+				return false;
+			Vector3 p = g.transform.position;
+			foreach (Component c in g.components)
+			{
+				if (c is GUIElement && ((GUIElement)c).enabled && p.x >= 0 && p.x <= 1 && p.y >= 0 && p.y <= 1)
+					return true;
+				if (c is Collider && ((Collider)c).enabled && g.layer != 2)
+					return true;
+			}
+			return false;
+		}
+
 		static GameObject Pick(string name)
 		{
 			foreach (GameObject g in objects)
-				if (!g.destroyed && g.name == name && g.layer != 2 && g.activeInHierarchy)
+				if (!g.destroyed && g.name == name && Reachable(g))
 					return g;
 			return null;
 		}
@@ -570,7 +594,7 @@ namespace UnityEngine
 
 		static void DeliverMouse(GameObject target, bool click)
 		{
-			if (!target || !target.activeInHierarchy || target.layer == 2)
+			if (!Reachable(target))
 				return;
 			MoveMouse(target);
 			if (click && target && target.activeInHierarchy)
@@ -600,6 +624,11 @@ namespace UnityEngine
 					{
 						GUITexture gt = (GUITexture)c;
 						parts.Add("texture=" + (gt.texture ? gt.texture.name : "none") + " color=" + gt.color);
+					}
+					else if (c is Camera && ((Camera)c).enabled)
+					{
+						Camera cam = (Camera)c;
+						parts.Add("camera rotation=" + g.transform.rotation.eulerAngles + (cam.orthographic ? " size=" + Mathf.Fmt(cam.orthographicSize) : " fov=" + Mathf.Fmt(cam.fieldOfView)));
 					}
 				}
 				if (r != null && r.enabled)
@@ -634,6 +663,8 @@ namespace UnityEngine
 			nextButtons.Clear();
 			keys.Clear();
 			nextKeys.Clear();
+			axes.Clear();
+			nextAxes.Clear();
 			guiButtons.Clear();
 			lastGuiButtons.Clear();
 			guiLabels.Clear();

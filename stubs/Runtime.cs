@@ -24,7 +24,7 @@ namespace UnityEngine
 	{
 		public static bool GetButtonDown(string buttonName) { return Scene.buttons.Contains(buttonName); }
 		public static bool GetButton(string buttonName) { return Scene.buttons.Contains(buttonName); }
-		public static float GetAxis(string axisName) { return 0; }
+		public static float GetAxis(string axisName) { float value; return Scene.axes.TryGetValue(axisName, out value) ? value : 0; }
 		public static bool GetKeyDown(KeyCode key) { return Scene.keys.Contains(key); }
 		public static bool GetKey(KeyCode key) { return Scene.keys.Contains(key); }
 	}

@@ -234,6 +234,11 @@ public class GameTests
 		Assert.Equal(gm.playerOffColor.ToString(), ColorOf("player1 king"));
 		Run("press Available Action");
 		Assert.Equal(gm.player1Color.ToString(), ColorOf("player1 rook"));
+		// each turn begins as GameManager says: the next player's first press lights their pieces
+		Run("press Available Action", "press Start", "wait 3");
+		Assert.Equal(gm.player2Color.ToString(), ColorOf("player2 rook"));
+		Run("press Available Action");
+		Assert.Equal(gm.actionMoveColor.ToString(), ColorOf("player2 rook"));
 		NoErrors();
 	}
 
@@ -289,9 +294,14 @@ public class GameTests
 		Assert.Null(Harness.Shown("end turn"));
 		Assert.Null(Harness.Shown("stats hp"));
 		Assert.Null(Harness.Shown(" GUI State Move"));
+		Run("click end turn", "wait 3");
+		Assert.True(Harness.Logged("nothing to click named end turn"));
+		Assert.Equal(1, Manager().turn);
 		Run("key Backspace");
 		Assert.NotNull(Harness.Shown("end turn"));
 		Assert.NotNull(Harness.Shown("stats hp"));
+		Run("click end turn", "wait 3");
+		Assert.Equal(2, Manager().turn);
 	}
 
 	[Fact]
@@ -315,6 +325,9 @@ public class GameTests
 		Harness.ToBoard();
 		Camera ortho = Find(" cameraOrtho").camera, persp = Find(" cameraPersp").camera, third = Find(" cameraTwoThirds").camera;
 		Assert.True(persp.enabled && !ortho.enabled && !third.enabled);
+		Shows(" cameraPersp", "(3.5, 6, -2.5) camera rotation=(45, 0, 0) fov=60");
+		Run("wheel 1");
+		Assert.True(persp.transform.localPosition.y < 6f);
 		Run("press Camera 1");
 		Assert.True(ortho.enabled && !persp.enabled);
 		Run("press Camera Switch");
@@ -332,6 +345,10 @@ public class GameTests
 		Run("press Start", "wait 3");
 		Assert.Equal(new Vector3(4, 0, 3.5f), rig.position);
 		Assert.Equal(0f, rig.eulerAngles.y, 3);
+		// each turn's view is from behind the current player's king
+		Assert.True(persp.transform.position.z > 7f);
+		Run("press Start", "wait 3");
+		Assert.True(persp.transform.position.z < 0f);
 		NoErrors();
 	}
 
