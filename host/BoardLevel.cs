@@ -49,7 +49,6 @@ public static class BoardLevel
 		gm.player2Color = C(1f, 0.3f, 0.2f);
 		gm.player3Color = C(0.3f, 0.9f, 0.3f);
 		gm.player4Color = C(1f, 0.9f, 0.2f);
-		gm.playerSelectColor = Color.white;
 		gm.playerAttackSelectColor = C(1f, 0.6f, 0.6f);
 		gm.playerMoveSelectColor = C(0.6f, 1f, 0.6f);
 		gm.playerRotateSelectColor = C(0.6f, 0.8f, 1f);
@@ -72,7 +71,7 @@ public static class BoardLevel
 		bm.gridEndHeight = 0.05f;
 		bm.gridDestHeight = 0.4f;
 		Add<SoundManager>(manager);
-		manager.AddComponent<PieceManager>().maxPieces = 16;
+		manager.AddComponent<PieceManager>();
 		HUD hud = Add<HUD>(manager);
 		hud.hudSize = 20f;
 
@@ -85,7 +84,7 @@ public static class BoardLevel
 		pm.secondaryTextColor = Color.white;
 		pm.backgroundType = "start";
 		pm.flashLength = 0.25f;
-		pm.length = pm.length2 = pm.scale = 1f;
+		pm.length = 1f;
 		pm.move = 0.5f;
 		pm.easingType = iTween.EasingType.easeOutCubic;
 		pm.scaleEasingType = iTween.EasingType.easeOutExpo;
@@ -109,10 +108,6 @@ public static class BoardLevel
 		HelpManager hm = manager.AddComponent<HelpManager>();
 		hm.easeType = iTween.EasingType.easeInOutCubic;
 		hm.moveTime = 0.5f;
-		hm.offColor = Color.gray;
-		hm.moveColor = gm.actionMoveColor;
-		hm.attackColor = gm.actionAttackColor;
-		hm.rotateColor = gm.actionRotateColor;
 		hm.helpPrefab = Template("help screen");
 		for (int i = 0; i < helpTopics.Length; i++)
 		{
@@ -120,7 +115,6 @@ public static class BoardLevel
 			HelpTopic topic = Label("help " + helpTopics[i], hm.helpPrefab, hm.topicOffXLoc, 0.8f - 0.08f * i, title).AddComponent<HelpTopic>();
 			topic.id = helpTopics[i];
 			topic.hoverText = "> " + title + " <";
-			topic.clickText = "» " + title + " «";
 			if (i < helpTexts.Length)
 				Label("help text " + helpTopics[i], hm.helpPrefab, hm.textOffXLoc, 0.5f, helpTexts[i]).AddComponent<HelpText>().id = helpTopics[i];
 		}
@@ -128,7 +122,6 @@ public static class BoardLevel
 		GUIMenuManager mm = manager.AddComponent<GUIMenuManager>();
 		mm.easeType = iTween.EasingType.easeInOutCubic;
 		mm.moveTime = 0.5f;
-		mm.offColor = Color.gray;
 		mm.menuPrefab = Template("game menu");
 		for (int i = 0; i < menuPages.Length; i++)
 		{
@@ -136,7 +129,6 @@ public static class BoardLevel
 			GUIMenuPage page = Label("menu " + menuPages[i], mm.menuPrefab, mm.pageOffXLoc, 0.8f - 0.08f * i, title).AddComponent<GUIMenuPage>();
 			page.id = menuPages[i];
 			page.hoverText = "> " + title + " <";
-			page.clickText = "» " + title + " «";
 			if (i < menuTexts.Length)
 				Label("menu text " + menuPages[i], mm.menuPrefab, mm.textOffXLoc, 0.5f, menuTexts[i]).AddComponent<GUIMenuText>().id = menuPages[i];
 		}
@@ -147,7 +139,6 @@ public static class BoardLevel
 			button.id = "quit";
 			button.buttonID = quit;
 			button.hoverText = "> " + text + " <";
-			button.clickText = "» " + text + " «";
 		}
 
 		// cameras: the rig follows the turn's king, facing away from its player's "up" (CameraTarget), so at rest it
@@ -183,7 +174,6 @@ public static class BoardLevel
 		cp.zZoomOutMax = 5f;
 		cp.rotateMin = 30f;
 		cp.rotateMax = 60f;
-		cp.rotateDefault = 45f;
 		cp.mousewheelScale = 1f;
 		cp.shakeRate = 0.01f;
 		CameraTwoThirds c3 = Lens(" cameraTwoThirds", rig, 8, 4, 60).AddComponent<CameraTwoThirds>();

@@ -91,7 +91,8 @@ public static class TitleLevel
 		info.tag = "info";
 		MenuCaptainInfo ci = info.AddComponent<MenuCaptainInfo>();
 		foreach (FieldInfo f in Strings(typeof(MenuCaptainInfo)))
-			f.SetValue(ci, f.Name.Replace("Desc", " description").Replace("Detail", " detail"));
+			if (f.Name.EndsWith("Desc"))
+				f.SetValue(ci, f.Name.Replace("Desc", " description"));
 		GameObject preview = Shape("captain preview", null, 52, -2, 0);
 		preview.renderer.material = Add<MenuCaptainPreview>(preview).ko;
 		Button("player back", "Player 1", 34, -9, "");

@@ -25,11 +25,9 @@ namespace UnityEngine
 			colors = new Dictionary<string, Color>(source.colors);
 		}
 		public void SetTexture(string property, Texture texture) { if (property == "_MainTex") mainTexture = texture; else textures[property] = texture; }
-		public Texture GetTexture(string property) { Texture t; return property == "_MainTex" ? mainTexture : textures.TryGetValue(property, out t) ? t : null; }
 		public void SetColor(string property, Color c) { if (property == "_Color") color = c; else colors[property] = c; }
 		public Color GetColor(string property) { Color c; return property == "_Color" ? color : colors.TryGetValue(property, out c) ? c : Color.clear; }
 		public void SetFloat(string property, float value) { floats[property] = value; }
-		public float GetFloat(string property) { float f; return floats.TryGetValue(property, out f) ? f : 0; }
 	}
 
 	public class Texture : Object
@@ -49,7 +47,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		internal Material mat;
 		[NoClone] bool ownMaterial;
-		public Material sharedMaterial { get { return mat; } set { mat = value; ownMaterial = false; } }
 		// Reading gives this renderer its own copy, once.
 		public Material material
 		{
@@ -104,8 +101,6 @@ namespace UnityEngine
 		public Rect pixelInset;
 	}
 
-	public class GUILayer : Behaviour { }
-
 	public class TextMesh : Component
 	{
 		public string text = "";
@@ -125,17 +120,10 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public float intensity = 1;
-		public float range = 10;
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1;
-		public float pitch = 1;
-		public bool loop;
-		public void Play() { Log(clip); }
-		public void PlayOneShot(AudioClip clip) { Log(clip); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { Log(clip); }
 		static void Log(AudioClip clip) { Debug.Write("Sound: " + (clip ? clip.name : "none")); }
 	}

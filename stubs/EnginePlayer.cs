@@ -485,18 +485,16 @@ namespace UnityEngine
 				Debug.LogError("Level '" + (name ?? index.ToString()) + "' couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			Action load = () => DoLoad(name ?? index.ToString(), name == null ? index : -1, builder);
+			Action load = () => DoLoad(name ?? index.ToString(), builder);
 			if (inFrame)
 				pendingLoad = load;
 			else
 				load();
 		}
 
-		static void DoLoad(string name, int index, Action builder)
+		static void DoLoad(string name, Action builder)
 		{
 			Application.loadedLevelName = name;
-			if (index >= 0)
-				Application.loadedLevel = index;
 			foreach (GameObject g in objects.ToArray())
 				if (!g.destroyed && g.transform.parentT == null && !g.dontDestroyOnLoad)
 					DestroyNow(g);
@@ -678,7 +676,6 @@ namespace UnityEngine
 			Time.time = 0;
 			Time.deltaTime = EnginePlayer.frameTime;
 			Application.loadedLevelName = "";
-			Application.loadedLevel = -1;
 			Screen.Reset();
 			RenderSettings.Reset();
 			EnginePlayer.quitRequested = false;

@@ -25,8 +25,6 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public override bool Equals(object o) { return ReferenceEquals(this, o); }
-		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		public static Object Instantiate(Object original) { return Scene.Instantiate(original, null, null); }
@@ -51,7 +49,6 @@ namespace UnityEngine
 		string tagName = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -70,7 +67,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return trans; } }
 		public string tag { get { return tagName; } set { tagName = value; } }
-		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy
 		{
 			get
@@ -82,14 +78,17 @@ namespace UnityEngine
 			}
 		}
 		// Unity 3.x: the object's own flag.
-		public bool active { get { return activeFlag; } set { SetActive(value); } }
-		public void SetActive(bool value)
+		public bool active
 		{
-			if (activeFlag == value)
-				return;
-			activeFlag = value;
-			if (value && activeInHierarchy)
-				Scene.AwakeHierarchy(this);
+			get { return activeFlag; }
+			set
+			{
+				if (activeFlag == value)
+					return;
+				activeFlag = value;
+				if (value && activeInHierarchy)
+					Scene.AwakeHierarchy(this);
+			}
 		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -181,13 +180,8 @@ namespace UnityEngine
 		public Camera camera { get { return go.camera; } }
 		public Light light { get { return go.light; } }
 		public AudioSource audio { get { return go.audio; } }
-		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -229,7 +223,7 @@ namespace UnityEngine
 		internal bool done;
 	}
 
-	public sealed class Transform : Component, IEnumerable
+	public sealed class Transform : Component
 	{
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -257,27 +251,6 @@ namespace UnityEngine
 					Scene.AwakeHierarchy(go);
 			}
 		}
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public Transform Find(string name)
-		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform c in t.children)
-					if (c.name == part && !c.destroyed)
-					{
-						next = c;
-						break;
-					}
-				if (next == null)
-					return null;
-				t = next;
-			}
-			return t;
-		}
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
 		Vector3 ToParent(Vector3 v) { return localPos + localRot * Vector3.Scale(scale, v); }
 		Vector3 FromParent(Vector3 p)
@@ -295,11 +268,6 @@ namespace UnityEngine
 			set { localPos = parentT == null ? value : parentT.InverseTransformPoint(value); }
 		}
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
-		public Quaternion localRotation
-		{
-			get { return localRot; }
-			set { SetLocalEuler(value.eulerAngles); }
-		}
 		public Vector3 localEulerAngles { get { return localEuler; } set { SetLocalEuler(value); } }
 		public Quaternion rotation
 		{

@@ -11,14 +11,7 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 	}
 
-	public enum KeyCode
-	{
-		None, Backspace, Tab, Return, Escape, Space,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, RightShift, LeftControl, RightControl,
-		Mouse0, Mouse1, Mouse2
-	}
+	public enum KeyCode { Backspace, Escape, LeftShift, RightShift, Mouse2 }
 
 	public static class Input
 	{
@@ -54,7 +47,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; } = "";
-		public static int loadedLevel { get; internal set; } = -1;
 		public static bool isPlaying { get { return true; } }
 		public static void LoadLevel(string name) { Scene.LoadLevel(name, -1); }
 		public static void LoadLevel(int index) { Scene.LoadLevel(null, index); }

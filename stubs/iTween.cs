@@ -12,14 +12,13 @@ public class iTween : MonoBehaviour
 		easeInCirc, easeOutCirc, easeInOutCirc, linear, spring, bounce,
 		easeInBack, easeOutBack, easeInOutBack
 	}
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none }
 
 	enum Kind { Move, Rotate, Scale, Fade, Color, Shake, Stab }
 
 	Kind kind;
 	float duration, delay;
 	EasingType easing;
-	LoopType loop;
 	bool begun, fromValue, done;
 	double createdAt;
 	Vector3 start, end;
@@ -27,7 +26,7 @@ public class iTween : MonoBehaviour
 	string callback;
 	object callbackArgs;
 	AudioClip clip;
-	float volume, pitch;
+	float volume;
 
 	// ---- the static API ----
 	public static void moveTo(GameObject target, float? time, float? delay, Vector3 position, EasingType easing = EasingType.easeInOutCubic, string callback = null, object args = null)
@@ -51,11 +50,7 @@ public class iTween : MonoBehaviour
 	{ Add(target, Kind.Rotate, time, delay, easing, callback, args).Relative(degrees); }
 
 	public static void scaleTo(GameObject target, float? time, float? delay, Vector3 scale, EasingType easing = EasingType.easeInOutCubic, string callback = null, object args = null, LoopType loopType = LoopType.none)
-	{
-		iTween t = Add(target, Kind.Scale, time, delay, easing, callback, args);
-		t.end = scale;
-		t.loop = loopType;
-	}
+	{ Add(target, Kind.Scale, time, delay, easing, callback, args).end = scale; }
 
 	public static void scaleFrom(GameObject target, float? time, float? delay, Vector3 scale, EasingType easing = EasingType.easeInOutCubic, string callback = null, object args = null)
 	{ From(Add(target, Kind.Scale, time, delay, easing, callback, args), scale); }
@@ -87,7 +82,6 @@ public class iTween : MonoBehaviour
 		iTween t = Add(target, Kind.Stab, 0, delay, EasingType.linear, null, null);
 		t.clip = clip;
 		t.volume = volume ?? 1;
-		t.pitch = pitch ?? 1;
 	}
 
 	// ---- the tween ----
@@ -231,20 +225,6 @@ public class iTween : MonoBehaviour
 		float p = duration <= 0 ? 1f : (float)Math.Min(1.0, Math.Max(0.0, elapsed / duration));
 		if (elapsed >= duration - 1e-5)
 			p = 1f;
-		if (loop != LoopType.none && p >= 1f)
-		{
-			Apply(1f);
-			if (loop == LoopType.pingPong)
-			{
-				Vector3 swap = start;
-				start = end;
-				end = swap;
-			}
-			Apply(0f);
-			createdAt = Scene.clock;
-			delay = 0;
-			return;
-		}
 		Apply(p);
 		if (p >= 1f)
 			Finish();

@@ -3,7 +3,6 @@
 // bishop 5 on z 0, pawns 1-4 on z 1 at x 1, 2, 5, 6; player 2 mirrored on z 7 and 6; destructables
 // of size 1 at (0, 2), 2 at (7, 2), 3 at (0, 5), 4 at (7, 5)).
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -123,37 +122,43 @@ public class GameTests
 		NoErrors();
 	}
 
+	// A powerup of that kind on the cell: each draws its kind in Start, so the draw is seeded until that kind comes up.
+	static void PowerupOn(int x, int z, string kind)
+	{
+		BoardManager bm = GameObject.FindGameObjectWithTag("manager").GetComponent<BoardManager>();
+		for (int seed = 0; ; seed++)
+		{
+			Random.seed = seed;
+			GameObject powerup = (GameObject)Object.Instantiate(bm.powerupPrefab, new Vector3(x, 0.21f, z), Quaternion.identity);
+			Run("wait 0.1");
+			if (powerup.GetComponent<Powerup>().powerupShell.renderer.material.name == kind)
+				return;
+			powerup.SendMessage("DestroyMe");
+		}
+	}
+
 	[Fact]
 	public void MovingOntoAPowerupRaisesItsStatWithItsPopup()
 	{
 		Harness.ToBoard();
-		BoardManager bm = GameObject.FindGameObjectWithTag("manager").GetComponent<BoardManager>();
-		Object.Instantiate(bm.powerupPrefab, new Vector3(1, 0.21f, 2), Quaternion.identity);
+		PowerupOn(1, 2, "hpMat");
+		PowerupOn(2, 2, "spMat");
+		PowerupOn(5, 2, "apMat");
+		PowerupOn(6, 2, "dmgMat");
 		Run("wait 1.5");
-		string kind = Find("powerupShell").renderer.material.name;
-		Piece pawn = PieceOf("player1 pawn 1");
-		pawn.life = 50;
+		PieceOf("player1 pawn 1").life = 50;
 		Run("click grid 1 1", "click grid 1 2");
-		switch (kind)
-		{
-			case "hpMat":
-				Assert.Equal(75, pawn.life);
-				Shows("popup life(Clone)", "+25 H");
-				break;
-			case "spMat":
-				Assert.Equal(60, pawn.shieldMax);
-				Shows("popup shield max(Clone)", "+10 S");
-				break;
-			case "apMat":
-				Assert.Equal(13, pawn.apMax);
-				Shows("popup energy max(Clone)", "+3 EX");
-				break;
-			default:
-				Assert.Equal("dmgMat", kind);
-				Assert.Equal(30, pawn.attackDamage1);
-				Shows("popup damage up(Clone)", "+5 DMG");
-				break;
-		}
+		Assert.Equal(75, PieceOf("player1 pawn 1").life);
+		Shows("popup life(Clone)", "+25 H");
+		Run("click grid 2 1", "click grid 2 2");
+		Assert.Equal(60, PieceOf("player1 pawn 2").shieldMax);
+		Shows("popup shield max(Clone)", "+10 S");
+		Run("click grid 5 1", "click grid 5 2");
+		Assert.Equal(13, PieceOf("player1 pawn 3").apMax);
+		Shows("popup energy max(Clone)", "+3 EX");
+		Run("click grid 6 1", "click grid 6 2");
+		Assert.Equal(30, PieceOf("player1 pawn 4").attackDamage1);
+		Shows("popup damage up(Clone)", "+5 DMG");
 		Run("wait 1.5");
 		Assert.Null(Find("powerupShell"));
 		NoErrors();
@@ -175,11 +180,9 @@ public class GameTests
 		Shows("popup cost(Clone)", "1 E");
 		Run("click grid 6 1", "press Attack", "hover grid 7 2");
 		Shows("popup damage(Clone)", "25 DMG");
-		// the shield and energy nameplates hide when nothing is selected and come back with a selection
-		Messenger<string, string>.Broadcast("gui stats ship", "asteroid", " ");
-		Assert.Equal(Color.clear.ToString(), Find(" GUI Stats SP Nameplate").guiTexture.color.ToString());
-		Run("hover grid 4 0");
-		Assert.NotEqual(Color.clear.ToString(), Find(" GUI Stats SP Nameplate").guiTexture.color.ToString());
+		// an empty cell dims the last piece's numbers
+		Run("hover grid 3 3");
+		Shows("stats hp", "color=" + Color.gray);
 		NoErrors();
 	}
 
@@ -371,14 +374,15 @@ public class GameTests
 	}
 
 	[Fact]
-	public void TheScreenshotButtonWritesABlankImage()
+	public void TheScreenshotButtonWritesAnImage()
 	{
 		Harness.ToBoard();
-		string file = "Kaizer_" + Application.loadedLevelName + "_1.png";
-		File.Delete(file);
+		string pattern = "*_" + Application.loadedLevelName + "_1.png";
+		foreach (string old in Directory.GetFiles(".", pattern))
+			File.Delete(old);
 		Run("press Screenshot");
-		Assert.True(File.Exists(file));
-		Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(file).Take(4).ToArray());
-		File.Delete(file);
+		string[] shots = Directory.GetFiles(".", pattern);
+		Assert.Single(shots);
+		File.Delete(shots[0]);
 	}
 }

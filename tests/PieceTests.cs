@@ -89,7 +89,7 @@ public class PieceTests
 	}
 
 	[Fact]
-	public void AttacksTakeShieldThenLifeDownToDestruction()
+	public void AttacksTakeShieldThenLifeDownToDestructionAndANewRoundRecharges()
 	{
 		Harness.ToBoard();
 		Approach("2 6", "2 4");
@@ -103,8 +103,11 @@ public class PieceTests
 		Assert.Contains(EnginePlayer.Look(), l => l.Contains("\"-10 S\""));
 		Assert.Contains(EnginePlayer.Look(), l => l.Contains("\"-15 H\""));
 		Assert.True(Harness.Logged("Sound: hitShield") && Harness.Logged("Sound: hitHull"));
+		Assert.Equal(6, Named("player1 pawn 2").ap);
 		EndTurn();
 		EndTurn();
+		// the new round gives points and recharges shields, each up to its maximum
+		Assert.Equal(new[] { 10, 10, 10, 50 }, new[] { Named("player1 pawn 2").ap, target.ap, target.shield, Named("player2 king").shield });
 		Harness.Run("press Attack", "click grid 2 3", "click grid 2 4", "wait 0.1");
 		Assert.Null(Named("player2 pawn 2"));
 		Assert.True(Harness.Logged("Sound: destroyed"));
