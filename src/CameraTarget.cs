@@ -139,6 +139,9 @@ public class CameraTarget : MonoBehaviour
 		startRotation = transform.rotation.eulerAngles;
 		baseXRot = transform.rotation.eulerAngles.x;
 		baseZRot = transform.rotation.eulerAngles.z;
+		// Until the first "king location" answer the turn's pose is the start pose.
+		kingPosition = startPosition;
+		kingRotation = startRotation;
 
 		transform.Rotate (new Vector3 (startXRot, startYRot, startZRot));
 		transform.Translate (new Vector3 (startXLoc, startYLoc, startZLoc));

@@ -343,8 +343,12 @@ public class GameTests
 		float x = rig.position.x;
 		Run("press Pan Left");
 		Assert.NotEqual(x, rig.position.x);
+		// on turn 1 the turn's pose is the start pose
+		Run("press Zoom Standard", "wait 2");
+		Assert.Equal(new Vector3(3.5f, 0, 3.5f), rig.position);
+		Assert.Equal(180f, rig.eulerAngles.y, 3);
 		Run("press Rotate Camera Left", "wait 1");
-		Assert.Equal(90f, rig.eulerAngles.y, 3);
+		Assert.Equal(270f, rig.eulerAngles.y, 3);
 		Run("press Start", "wait 3");
 		Assert.Equal(new Vector3(4, 0, 3.5f), rig.position);
 		Assert.Equal(0f, rig.eulerAngles.y, 3);
