@@ -13,8 +13,17 @@ public class CameraOrthoLong : MonoBehaviour {
 	void Awake () {
 		Messenger.AddListener("turn on input", CameraInputOn);
 		Messenger.AddListener("turn off input", CameraInputOff);
-		// Subscribes without a "messengers off" handler, so these listeners are never removed.
 		Messenger<int>.AddListener(gameObject.name + " input", CameraInput);
+		
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void MessengersOff () {
+		Messenger.RemoveListener("turn on input", CameraInputOn);
+		Messenger.RemoveListener("turn off input", CameraInputOff);
+		Messenger<int>.RemoveListener(gameObject.name + " input", CameraInput);
+		
+		Messenger.RemoveListener("messengers off", MessengersOff);
 	}
 	
 	void Start () {

@@ -40,6 +40,11 @@ public class FadeRotateIn : MonoBehaviour
 		{
 			// Magenta stays as the colour when the winner string matches no player.
 			Color color = Color.magenta;
+			GameManager gm = (GameManager)GameObject.FindGameObjectWithTag("manager").GetComponent("GameManager");
+			p1Color = gm.player1Color;
+			p2Color = gm.player2Color;
+			p3Color = gm.player3Color;
+			p4Color = gm.player4Color;
 
 			switch (winningPlayer)
 			{

@@ -20,6 +20,7 @@ public class GUIPlayerTag : MonoBehaviour {
 		 playerColor2 = g.player2Color;
 		 playerColor3 = g.player3Color;
 		 playerColor4 = g.player4Color;
+		 offColor = g.barOffColor;
 		 // Player 1's colour before any "turn info" arrives.
 		 ChangeColor(1 , 1); // turn on starting round1 color
 	}

@@ -24,6 +24,7 @@ public class GUIPopupAnnouncement : MonoBehaviour {
 		length = popupManager.length;
 		easeType = popupManager.easingType;
 		msg = popupManager.announcement;
+		msgType = popupManager.announcementType;
 	}
 
 	void Start(){
@@ -33,7 +34,7 @@ public class GUIPopupAnnouncement : MonoBehaviour {
 		const float Y_ORIGIN = 0.5f; // y-axis origin
 		const float Z_ORIGIN = 5.0f; // z-axis origin
 		guiText.text = msg;
-		switch (popupManager.announcementType){
+		switch (msgType){
 			case "temp":
 				transform.position = new Vector3(X_LEFT, Y_ORIGIN, Z_ORIGIN);
 				iTween.moveTo(gameObject, length, null, new Vector3(X_MIDDLE, Y_ORIGIN, Z_ORIGIN), easeType);

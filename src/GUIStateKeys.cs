@@ -91,7 +91,8 @@ public class GUIStateKeys : MonoBehaviour {
 	}
 	
 	void StateTextOn(){
-		gameObject.guiText.material = isSelected ? gameObject.guiText.material : onMaterial;
+		// A copy, so the action colour that Selected sets stays on this key and off the shared asset.
+		gameObject.guiText.material = isSelected ? gameObject.guiText.material : new Material(onMaterial);
 		guiText.text = hoverText;
 	}
 	

@@ -329,8 +329,8 @@ public class GameManager : MonoBehaviour
 	//Newround and newturn are used to control shuffling of queue and giving each board piece their points
 	void NewRound()
 	{
-		// Round is incremented before TurnStatsAndReset, so that method adds round - 1, the number
-		// of rounds already finished.
+		// Round is incremented before TurnStatsAndReset, so that method counts one finished round
+		// from round 2 on.
 		round++;
 		
 		// Resetting turn to 0 must happen before NewTurn, or NewTurn would see turn == players
@@ -412,9 +412,9 @@ public class GameManager : MonoBehaviour
 	void TurnStatsAndReset()
 	{
 		// Turn is added before it is zeroed, so turnTotal collects the turns of each finished
-		// round. On the first call turn is still 0 and adds nothing.
+		// round. On the first call turn is still 0 and adds nothing, and no round has finished.
 		turnTotal += turn;
-		roundTotal += (round - 1);
+		if(round > 1) roundTotal++;
 
 		apCollectedTotal += apCollected;
 		apSpentTotal += apSpent;
@@ -782,25 +782,25 @@ public class GameManager : MonoBehaviour
 					Instantiate(xielAttackPrefab, movePosition, Quaternion.identity);					
 					break;
 				case "godwin": 
-					Instantiate(koAttackPrefab, movePosition, Quaternion.identity);
+					Instantiate(godwinAttackPrefab, movePosition, Quaternion.identity);
 					break;
 				case "fenton": 
-					Instantiate(koAttackPrefab, movePosition, Quaternion.identity);
+					Instantiate(fentonAttackPrefab, movePosition, Quaternion.identity);
 					break;
 				case "eam": 
 					Instantiate(eamAttackPrefab, movePosition, Quaternion.identity);
 					break;
 				case "idichi": 
-					Instantiate(koAttackPrefab, movePosition, Quaternion.identity);
+					Instantiate(idichiAttackPrefab, movePosition, Quaternion.identity);
 					break;
 				case "vonell":
 					Instantiate(koAttackPrefab, movePosition, Quaternion.identity);					
 					break;
 				case "lonhiem":
-					Instantiate(koAttackPrefab, movePosition, Quaternion.identity);					
+					Instantiate(lonhiemAttackPrefab, movePosition, Quaternion.identity);					
 					break;
 				case "piro":
-					Instantiate(koAttackPrefab, movePosition, Quaternion.identity);					
+					Instantiate(piroAttackPrefab, movePosition, Quaternion.identity);					
 					break;
 				// "player" and "none" both mean no captain, so no effect is played and no error is
 				// logged.

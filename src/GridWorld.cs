@@ -7,7 +7,7 @@ using UnityEngine;
 public class GridWorld : MonoBehaviour {
 	
 	public string sectorName;
-	private string status; // txt of status info for gridmouse
+	private string status = "controlled"; // txt of status info for gridmouse
 	private string statusUnexplored = "unexplored";
 	
 	public bool isInhabited;

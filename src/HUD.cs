@@ -49,6 +49,19 @@ public class HUD : MonoBehaviour {
 		Messenger.AddListener("hud info off", HudInfoOff);
 		Messenger.AddListener("hud info toggle", HudInfoToggle);
 		
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void MessengersOff () {
+		Messenger<string>.RemoveListener("hud info 1", HudInfo1);
+		Messenger<float, float, float>.RemoveListener("hud info 2", HudInfo2);
+		Messenger<bool,bool,bool>.RemoveListener("hud info 3", HudInfo3);
+		
+		Messenger.RemoveListener("hud info on", HudInfoOn);
+		Messenger.RemoveListener("hud info off", HudInfoOff);
+		Messenger.RemoveListener("hud info toggle", HudInfoToggle);
+		
+		Messenger.RemoveListener("messengers off", MessengersOff);
 	}
 	
 	void Start () {

@@ -10,6 +10,12 @@ public class MenuBy : MonoBehaviour {
 		tm = (TextMesh) GetComponent("TextMesh");
 		// Each "menu title click" flips the line between the by-line and the version.
 		Messenger.AddListener("menu title click",ChangeText);
+		Messenger.AddListener("messengers off",MessengersOff);
+	}
+	
+	void MessengersOff () {
+		Messenger.RemoveListener("menu title click",ChangeText);
+		Messenger.RemoveListener("messengers off",MessengersOff);
 	}
 	
 	// Use this for initialization

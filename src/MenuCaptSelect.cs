@@ -54,10 +54,9 @@ public class MenuCaptSelect : MonoBehaviour {
 	{
 		isHover = false;
 		
-		// A selected slot keeps the hover colour after the mouse leaves; selectedColor is never
-		// applied.
+		// A selected slot goes back to its selected colour when the mouse leaves.
 		if(isSelected){
-			gameObject.renderer.material.SetColor("_Color",hoverColor);
+			gameObject.renderer.material.SetColor("_Color",selectedColor);
 		} else {
 			gameObject.renderer.material.SetColor("_Color",defaultColor);
 		}
@@ -70,7 +69,7 @@ public class MenuCaptSelect : MonoBehaviour {
 	{
 		if(captainID == captainSelected){
 			isSelected = true;
-			gameObject.renderer.material.SetColor("_Color",hoverColor);
+			gameObject.renderer.material.SetColor("_Color",selectedColor);
 		} else {
 			SelectOff();
 		}

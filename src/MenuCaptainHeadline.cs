@@ -7,9 +7,14 @@ public class MenuCaptainHeadline : MonoBehaviour
 	public string baseText;
 	
 	void Awake() {
-		// Never unregistered, unlike the other menu listeners.
 		Messenger<int>.AddListener("menu current player",CurrentPlayerText);
+		Messenger.AddListener("messengers off",MessengersOff);
 		tm = (TextMesh) gameObject.GetComponent("TextMesh");
+	}
+	
+	void MessengersOff () {
+		Messenger<int>.RemoveListener("menu current player",CurrentPlayerText);
+		Messenger.RemoveListener("messengers off",MessengersOff);
 	}
 	
 	// Use this for initialization

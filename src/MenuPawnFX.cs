@@ -17,6 +17,13 @@ public class MenuPawnFX : MonoBehaviour {
 	void Awake () {
 		Messenger<string>.AddListener("menu selected", MenuSelect);
 		Messenger.AddListener("menu off", MenuOffMove);
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void MessengersOff () {
+		Messenger<string>.RemoveListener("menu selected", MenuSelect);
+		Messenger.RemoveListener("menu off", MenuOffMove);
+		Messenger.RemoveListener("messengers off", MessengersOff);
 	}
 	
 	void Start () {

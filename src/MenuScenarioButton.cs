@@ -31,7 +31,7 @@ public class MenuScenarioButton : MonoBehaviour {
         Messenger<string>.AddListener("menu sector screen", ChangeButtonText);
         Messenger.AddListener("messengers off", MessengersOff);
         //Check if its a guiText or not
-        isGUIText = isGUIText ? true : false;
+        isGUIText = guiText ? true : false;
         if (!isGUIText) {
             tm = (TextMesh)gameObject.GetComponent("TextMesh");
         }
@@ -49,9 +49,15 @@ public class MenuScenarioButton : MonoBehaviour {
         hoverColor = mm.hoverTextColor;
         onColor = mm.onTextColor;
         offColor = mm.offTextColor;
-        // Requires a TextMesh on this object, otherwise this line throws.
-        tm.text = onText;
-        gameObject.renderer.material.color = offColor;
+        // A screen message heard before Start has already chosen the label set.
+        if (isGUIText) {
+            guiText.text = isAltText ? altText : onText;
+            guiText.material.color = offColor;
+        }
+        else {
+            tm.text = isAltText ? altText : onText;
+            gameObject.renderer.material.color = offColor;
+        }
 	}
 	
     private void OnMouseEnter() {
@@ -154,11 +160,21 @@ public class MenuScenarioButton : MonoBehaviour {
         switch (sectorScreen) {
             case "scenario":
                 isAltText = true;
-                tm.text = isHover ? altHoverText : altText;
+                if (isGUIText) {
+                    guiText.text = isHover ? altHoverText : altText;
+                }
+                else {
+                    tm.text = isHover ? altHoverText : altText;
+                }
                 break;
             case "sector":
                 isAltText = false;
-                tm.text = isHover ? hoverText : onText;
+                if (isGUIText) {
+                    guiText.text = isHover ? hoverText : onText;
+                }
+                else {
+                    tm.text = isHover ? hoverText : onText;
+                }
                 break;
             default:
                 Debug.LogError("No such vs screen in ChangeButtonText. var = " + sectorScreen + " -MenuSecenarioButton");

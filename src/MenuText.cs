@@ -95,7 +95,7 @@ public class MenuText : MonoBehaviour {
                     iTween.moveTo(gameObject, length, null, new Vector3(offXLoc, offYLoc, 0f), easeType);
                     break;
                 default:
-                    Debug.LogWarning("Incorrect msg in MenuNavOrders. Msg = " + msg);
+                    Debug.LogWarning("Incorrect state in MenuNavOrders. State = " + state);
                     break;
             }
         }

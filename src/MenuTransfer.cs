@@ -28,12 +28,31 @@ public class MenuTransfer : MonoBehaviour {
 	private string captainP2 = "ko";
 	private string captainP3 = "ko";
 	private string captainP4 = "ko";
+	/// <summary>
+	/// The instance kept from the last menu; the menu's own copy takes over when it loads again.
+	/// </summary>
+	private static MenuTransfer kept;
 	
 	// Use this for initialization
 	void Awake () {
+		if (kept != null) {
+			kept.MessengersOff();
+			Destroy(kept.gameObject);
+		}
+		kept = this;
 		Messenger<int>.AddListener("menu current player", CurrentPlayer);
 		Messenger<string>.AddListener("menu captain select", CaptainSelect);
 		Messenger.AddListener("menu transfer", TransferInfo);
+	}
+	
+	/// <summary>
+	/// Not called by "messengers off", which the menu sends before the match that still asks for
+	/// the captains.
+	/// </summary>
+	void MessengersOff () {
+		Messenger<int>.RemoveListener("menu current player", CurrentPlayer);
+		Messenger<string>.RemoveListener("menu captain select", CaptainSelect);
+		Messenger.RemoveListener("menu transfer", TransferInfo);
 	}
 	
 	// Use this for initialization

@@ -21,6 +21,14 @@ public class PieceManager : MonoBehaviour
         // Registered in Awake so the listeners exist before any Start broadcasts.
         Messenger.AddListener("find occupied", FindOccupied);
         Messenger.AddListener("reset piece array", ResetPieceLocArray);
+        Messenger.AddListener("messengers off", MessengersOff);
+    }
+
+    private void MessengersOff()
+    {
+        Messenger.RemoveListener("find occupied", FindOccupied);
+        Messenger.RemoveListener("reset piece array", ResetPieceLocArray);
+        Messenger.RemoveListener("messengers off", MessengersOff);
     }
 
     private void Start()

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Receives popup requests over Messenger, stores the values a popup needs in public fields, then
-/// instantiates a prefab whose PopupText reads those fields back in its Start. Each field therefore
-/// only has to hold until the next request overwrites it.
+/// instantiates a prefab whose PopupText copies the request's values in its Awake, inside
+/// Instantiate. Each field therefore only has to hold until the next request overwrites it.
 /// </summary>
 public class PopupManager : MonoBehaviour {
 	// Store popup spaw point.

@@ -12,17 +12,26 @@ public class PopupText : MonoBehaviour {
 	private GameObject camTarget;
 	private float camYRot;
 	private float zRot;
+	private int life, shield, energy, damage;
+	private string costType;
 
 	void Awake () {
 		// This requires an object tagged "manager" that carries a PopupManager. Otherwise pm is
 		// null and Start throws.
 		pm = (PopupManager)GameObject.FindGameObjectWithTag("manager").GetComponent("PopupManager");
 		tm = (TextMesh)GetComponent("TextMesh");
+		// Awake runs inside the manager's Instantiate, so these are the request that spawned this
+		// popup, even when another request of the same kind follows in the same frame.
+		life = pm.life;
+		shield = pm.shield;
+		energy = pm.energy;
+		damage = pm.damage;
+		costType = pm.costType;
 	}
 	
 	/// <summary>
-	/// Values are read from pm in Start, which runs after the manager has set its fields and called
-	/// Instantiate, so the popup sees the request that spawned it.
+	/// The request's own values were copied in Awake; the costs, damages, texts, colours and
+	/// timings are read from pm here.
 	/// </summary>
 	void Start () {
 		camYRot = GameObject.FindGameObjectWithTag("camera").transform.eulerAngles.y;
@@ -34,11 +43,11 @@ public class PopupText : MonoBehaviour {
 			case "life":
 				// This broadcast runs before AddListener, so the kill removes older popups but not
 				// this new one.
-				if (pm.life > 0) {
+				if (life > 0) {
 					//	Add reciever function. Remove if it exsits.
 					Messenger.Broadcast("kill popup text", MessengerMode.DONT_REQUIRE_LISTENER);
 					Messenger.AddListener("kill popup text", KillPopupText);
-					tm.text = "+" + pm.life.ToString() + pm.hpText;
+					tm.text = "+" + life.ToString() + pm.hpText;
 					gameObject.renderer.material.color = pm.secondaryTextColor;
 					iTween.colorFrom(gameObject, pm.flashLength*2, null, pm.lifeTextColor, pm.easingType);
 					// Positive life fades out, while zero or negative life shrinks in from scale
@@ -48,7 +57,7 @@ public class PopupText : MonoBehaviour {
 				else {
 					//	Add reciever function.
 					Messenger.AddListener("kill popup text", KillPopupText);
-					tm.text = pm.life.ToString() + pm.hpText;
+					tm.text = life.ToString() + pm.hpText;
 					gameObject.renderer.material.color = pm.secondaryTextColor;
 					iTween.colorFrom(gameObject, pm.flashLength*2, null, pm.lifeTextColor, pm.easingType);
 					Vector3 scale = new Vector3(0, 0, 0);
@@ -59,8 +68,8 @@ public class PopupText : MonoBehaviour {
 				// A positive shield never registers for "kill popup text", so a later popup cannot
 				// clear it. It ends through DestroyMe, because calling KillPopupText would try to
 				// remove a listener it never added.
-				if (pm.shield > 0) {
-					tm.text = "+" + pm.shield.ToString();
+				if (shield > 0) {
+					tm.text = "+" + shield.ToString();
 					gameObject.renderer.material.color = pm.secondaryTextColor;
 					iTween.colorFrom(gameObject, pm.flashLength*2, null, pm.shieldTextColor, pm.easingType);
 					iTween.fadeTo(gameObject, pm.length*2, null, 0, pm.easingType, "DestroyMe", null);		
@@ -68,7 +77,7 @@ public class PopupText : MonoBehaviour {
 				else {
 					//	Add reciever function.
 					Messenger.AddListener("kill popup text", KillPopupText);
-					tm.text = pm.shield.ToString() + pm.spText;
+					tm.text = shield.ToString() + pm.spText;
 					gameObject.renderer.material.color = pm.secondaryTextColor;
 					iTween.colorFrom(gameObject, pm.flashLength*2, null, pm.shieldTextColor, pm.easingType);
 					Vector3 scale = new Vector3(0, 0, 0);
@@ -80,7 +89,7 @@ public class PopupText : MonoBehaviour {
 				Messenger.AddListener("kill popup text", KillPopupText);
 				// attack3 and attack4 show the attack1 cost. An unknown costType leaves the
 				// prefab's own text in place.
-				switch (pm.costType) {
+				switch (costType) {
 					case "attack1":
 						tm.text = pm.selectedAttack1Cost.ToString() + pm.apText;
 						break;
@@ -109,10 +118,10 @@ public class PopupText : MonoBehaviour {
 						tm.text = pm.selectedRotate2Cost.ToString() + pm.apText;
 						break;
 					case "energy":
-						tm.text = "+" + pm.energy.ToString() + pm.apText;
+						tm.text = "+" + energy.ToString() + pm.apText;
 						break;
 					default:
-						Debug.LogError("No such cost type in PopupManager. Cost type = " + pm.costType);
+						Debug.LogError("No such cost type in PopupManager. Cost type = " + costType);
 						break;
 				}
 				gameObject.renderer.material.color = pm.secondaryTextColor;
@@ -145,7 +154,7 @@ public class PopupText : MonoBehaviour {
 				//	Add reciever function.
 				Messenger.AddListener("kill popup text", KillPopupText);
 				// attack3 shows the attack2 damage. attack4 shows the fixed selectedAttack4 value.
-				switch (pm.costType) {
+				switch (costType) {
 					case "attack1":
 						tm.text = pm.selectedAttack1.ToString() + pm.damageText;
 						break;
@@ -159,7 +168,7 @@ public class PopupText : MonoBehaviour {
 						tm.text = pm.selectedAttack4.ToString() + pm.damageText;
 						break;
 					default:
-						Debug.LogWarning("No such cost type in PopupManager. Cost type = " + pm.costType);
+						Debug.LogWarning("No such cost type in PopupManager. Cost type = " + costType);
 						break;
 				}
 				gameObject.renderer.material.color = pm.secondaryTextColor;
@@ -170,7 +179,7 @@ public class PopupText : MonoBehaviour {
 			case "shield max":
 				//	Add reciever function.
 				Messenger.AddListener("kill popup text", KillPopupText);
-				tm.text = "+" + pm.shield.ToString() + pm.spText;
+				tm.text = "+" + shield.ToString() + pm.spText;
 				gameObject.renderer.material.color = pm.secondaryTextColor;
 				iTween.colorFrom(gameObject, pm.flashLength, null, pm.shieldTextColor, pm.easingType);
 				iTween.fadeTo(gameObject, pm.length*2, null, 0, pm.easingType, "KillPopupText", null);
@@ -178,7 +187,7 @@ public class PopupText : MonoBehaviour {
 			case "energy max":
 				//	Add reciever function.
 				Messenger.AddListener("kill popup text", KillPopupText);
-				tm.text = "+" + pm.energy.ToString() + pm.apText + pm.maxText;
+				tm.text = "+" + energy.ToString() + pm.apText + pm.maxText;
 				gameObject.renderer.material.color = pm.secondaryTextColor;
 				iTween.colorFrom(gameObject, pm.flashLength, null, pm.energyTextColor, pm.easingType);
 				iTween.fadeTo(gameObject, pm.length*2, null, 0, pm.easingType, "KillPopupText", null);
@@ -186,7 +195,7 @@ public class PopupText : MonoBehaviour {
 			case "damage up":
 				//	Add reciever function.
 				Messenger.AddListener("kill popup text", KillPopupText);
-				tm.text = "+" + pm.damage.ToString() + pm.damageText;
+				tm.text = "+" + damage.ToString() + pm.damageText;
 				gameObject.renderer.material.color = pm.secondaryTextColor;
 				iTween.colorFrom(gameObject, pm.flashLength, null, pm.damageTextColor, pm.easingType);
 				iTween.fadeTo(gameObject, pm.length*2, null, 0, pm.easingType, "KillPopupText", null);

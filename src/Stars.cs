@@ -8,6 +8,13 @@ public class Stars : MonoBehaviour {
 	void Awake()
 	{
 		Messenger<string>.AddListener("stars", StarsState);
+		Messenger.AddListener("messengers off", MessengersOff);
+	}
+	
+	void MessengersOff()
+	{
+		Messenger<string>.RemoveListener("stars", StarsState);
+		Messenger.RemoveListener("messengers off", MessengersOff);
 	}
 	
 	// Use this for initialization

@@ -3,6 +3,7 @@
 // bishop 5 on z 0, pawns 1-4 on z 1 at x 1, 2, 5, 6; player 2 mirrored on z 7 and 6; destructables
 // of size 1 at (0, 2), 2 at (7, 2), 3 at (0, 5), 4 at (7, 5)).
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -262,10 +263,19 @@ public class GameTests
 		NoErrors();
 	}
 
+	// Each Messenger name with its number of listeners.
+	static string Listeners()
+	{
+		return string.Join(",", MessengerInternal.eventTable.OrderBy(e => e.Key).Select(e => e.Key + " " + e.Value.GetInvocationList().Length));
+	}
+
 	[Fact]
 	public void EscapeOpensTheMenuPagesAndQuitTitleGoesBackToTheTitle()
 	{
-		Harness.ToBoard();
+		Harness.Boot();
+		Run("wait 1");
+		string title = Listeners();
+		Run("click start", "wait 5");
 		Run("key Escape", "wait 1");
 		Assert.Equal(0.02f, Find("menu text quit").transform.position.x, 3);
 		Assert.Equal(0.98f, Find("menu main").transform.position.x, 3);
@@ -275,6 +285,8 @@ public class GameTests
 		Run("click menu quit", "wait 1", "click quit title", "wait 1");
 		Assert.Equal("a_title", Application.loadedLevelName);
 		Assert.Null(GameObject.FindGameObjectWithTag("grid"));
+		// the title comes back with the listeners it had the first time: one menu transfer, no leftovers
+		Assert.Equal(title, Listeners());
 		// the next match runs as the first did
 		Run("click start", "wait 5", "press Attack");
 		Assert.Equal(GameManager.State.Attack, GameManager.state);
