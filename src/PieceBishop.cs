@@ -4,10 +4,6 @@
 /// </summary>
 internal class PieceBishop : Piece
 {
-    public PieceBishop()
-    {
-    }
-
     /// <summary>
     /// Lights reachable cells only when the click lands exactly on this active piece; float
     /// equality means the selection must match the stored location exactly.
@@ -31,7 +27,7 @@ internal class PieceBishop : Piece
             Messenger<int, float, float>.Broadcast("grid move select", 0, xPieceLoc, zPieceLoc);
             // An angle below 0 or at 360 or above matches no branch, so only the own cell lights
             // up.
-            if (yPieceAngle >= 0f && yPieceAngle < 45.0)
+            if (yPieceAngle >= 0f && yPieceAngle < 45f)
             {
                 // Tier 2 sits inside tier 1, so a piece that has moved this turn lights nothing
                 // beyond its own cell, whatever its action points.
@@ -51,7 +47,7 @@ internal class PieceBishop : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 45.0 & yPieceAngle < 135.0)
+            else if (yPieceAngle >= 45f && yPieceAngle < 135f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -67,7 +63,7 @@ internal class PieceBishop : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 135.0 && yPieceAngle < 225.0)
+            else if (yPieceAngle >= 135f && yPieceAngle < 225f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -82,7 +78,7 @@ internal class PieceBishop : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 225.0 && yPieceAngle < 360.0)
+            else if (yPieceAngle >= 225f && yPieceAngle < 360f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {

@@ -3,10 +3,6 @@
 /// </summary>
 internal class PieceKing : Piece
 {
-    public PieceKing()
-    {
-    }
-
     /// <summary>
     /// FindAngle is not called here because no cell depends on facing.
     /// </summary>

@@ -4,10 +4,6 @@
 /// </summary>
 internal class PieceKnight : Piece
 {
-    public PieceKnight()
-    {
-    }
-
     protected override void PieceMovementSelect(float xSelectionLoc, float zSelectionLoc)
     {
         if (xPieceLoc == xSelectionLoc && zPieceLoc == zSelectionLoc && activePiece)
@@ -24,7 +20,7 @@ internal class PieceKnight : Piece
             FindAngle();
             // Tag 0 marks the own cell and is sent even when nothing else can be reached.
             Messenger<int, float, float>.Broadcast("grid move select", 0, xPieceLoc, zPieceLoc);
-            if (yPieceAngle >= 0f && yPieceAngle < 45.0)
+            if (yPieceAngle >= 0f && yPieceAngle < 45f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -41,7 +37,7 @@ internal class PieceKnight : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 45.0 & yPieceAngle < 135.0)
+            else if (yPieceAngle >= 45f && yPieceAngle < 135f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -57,7 +53,7 @@ internal class PieceKnight : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 135.0 && yPieceAngle < 225.0)
+            else if (yPieceAngle >= 135f && yPieceAngle < 225f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -74,7 +70,7 @@ internal class PieceKnight : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 225.0 && yPieceAngle < 360.0 && ap >= moveCost1 && !hasMovedThisTurn)
+            else if (yPieceAngle >= 225f && yPieceAngle < 360f && ap >= moveCost1 && !hasMovedThisTurn)
             {
                 Messenger<int, float, float>.Broadcast("grid move select", 1, xMinus1, zPieceLoc);
                 Messenger<int, float, float>.Broadcast("grid move select", 1, xPlus1, zPieceLoc);

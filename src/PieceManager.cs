@@ -12,10 +12,6 @@ public class PieceManager : MonoBehaviour
     /// </summary>
     private static int locArrayCounter;
 
-    public PieceManager()
-    {
-    }
-
     private void Awake()
     {
         // Registered in Awake so the listeners exist before any Start broadcasts.

@@ -4,10 +4,6 @@
 /// </summary>
 internal class PiecePawn : Piece
 {
-    public PiecePawn()
-    {
-    }
-
     /// <summary>
     /// Lights cells only for an exact click on this active piece; facing decides which way is
     /// forward.
@@ -33,7 +29,7 @@ internal class PiecePawn : Piece
             // Tag 0 marks the own cell even when the pawn has moved or lacks points.
             Messenger<int, float, float>.Broadcast("grid move select", 0, xPieceLoc, zPieceLoc);
             // An angle outside 0 up to 360 matches no branch and leaves only the own cell lit.
-            if (yPieceAngle >= 0f && yPieceAngle < 45.0)
+            if (yPieceAngle >= 0f && yPieceAngle < 45f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -69,7 +65,7 @@ internal class PiecePawn : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 45.0 & yPieceAngle < 135.0)
+            else if (yPieceAngle >= 45f && yPieceAngle < 135f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -101,7 +97,7 @@ internal class PiecePawn : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 135.0 && yPieceAngle < 225.0)
+            else if (yPieceAngle >= 135f && yPieceAngle < 225f)
             {
                 if (ap >= moveCost1 && !hasMovedThisTurn)
                 {
@@ -132,7 +128,7 @@ internal class PiecePawn : Piece
                     }
                 }
             }
-            else if (yPieceAngle >= 225.0 && yPieceAngle < 360.0 && ap >= moveCost1 && !hasMovedThisTurn)
+            else if (yPieceAngle >= 225f && yPieceAngle < 360f && ap >= moveCost1 && !hasMovedThisTurn)
             {
                 Messenger<int, float, float>.Broadcast("grid move select", 1, xMinus1, zPieceLoc);
                 if (ap >= moveCost2)

@@ -3,9 +3,6 @@ using Behave.Runtime;
 internal class PieceRook : Piece
 {
 
-	public PieceRook()
-	{
-	}
 	/// <summary>
 	/// Called with the selected square; only when it is this piece's own square and the piece is
 	/// active are any highlights sent.
@@ -15,14 +12,14 @@ internal class PieceRook : Piece
 			
 			if (xPieceLoc == xSelectionLoc && zPieceLoc == zSelectionLoc && activePiece)
 			{	
-				float a = zPieceLoc + 1;
-				float b = zPieceLoc - 1;
-				float d = xPieceLoc + 1;
-				float g = xPieceLoc - 1;
-				float l = zPieceLoc + 2;
-				float m = zPieceLoc - 2;
-				float r = xPieceLoc + 2;
-				float v = xPieceLoc - 2;
+				float zPlus1 = zPieceLoc + 1;
+				float zMinus1 = zPieceLoc - 1;
+				float xPlus1 = xPieceLoc + 1;
+				float xMinus1 = xPieceLoc - 1;
+				float zPlus2 = zPieceLoc + 2;
+				float zMinus2 = zPieceLoc - 2;
+				float xPlus2 = xPieceLoc + 2;
+				float xMinus2 = xPieceLoc - 2;
 				FindAngle();
 				// Tier 0 marks the piece's own square; it is sent before any move squares, even
 				// when no move is affordable.
@@ -35,34 +32,34 @@ internal class PieceRook : Piece
 					// offered.
 					if (ap >= moveCost1 && hasMovedThisTurn == false)
 					{
-						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, a);//F
-						Messenger<int, float, float>.Broadcast("grid move select", 1, d, zPieceLoc); //R
-						Messenger<int, float, float>.Broadcast("grid move select", 1, g, zPieceLoc); //L
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, zPlus1);//F
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPlus1, zPieceLoc); //R
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xMinus1, zPieceLoc); //L
 						if (ap >= moveCost2)
 						{
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, l); //FF
-							Messenger<int, float, float>.Broadcast("grid move select", 2, r, zPieceLoc); //RR
-							Messenger<int, float, float>.Broadcast("grid move select", 2, v, zPieceLoc); //LL
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zPlus2); //FF
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPlus2, zPieceLoc); //RR
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xMinus2, zPieceLoc); //LL
 							// The single backward step is tier 2, so it needs ap >= moveCost2 like
 							// the two-square moves.
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, b); //B
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zMinus1); //B
 						}
 					}
 				}
-				else if ((yPieceAngle >= 45) & (yPieceAngle < 135))
+				else if ((yPieceAngle >= 45) && (yPieceAngle < 135))
 				{
 					if (ap >= moveCost1 && hasMovedThisTurn == false)
 					{
-						Messenger<int, float, float>.Broadcast("grid move select", 1, d, zPieceLoc); //R
-						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, a); //F
-						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, b); //B
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPlus1, zPieceLoc); //R
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, zPlus1); //F
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, zMinus1); //B
 						if (ap >= moveCost2)
 						{
-							Messenger<int, float, float>.Broadcast("grid move select", 2, r, zPieceLoc); //RR
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, l); //FF
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, m);	//BB
-							// Here the lone backward step is g, one square toward lower x.
-							Messenger<int, float, float>.Broadcast("grid move select", 2, g, zPieceLoc); //L
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPlus2, zPieceLoc); //RR
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zPlus2); //FF
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zMinus2);	//BB
+							// Here the lone backward step is xMinus1, one square toward lower x.
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xMinus1, zPieceLoc); //L
 						}
 					}
 				}
@@ -71,15 +68,15 @@ internal class PieceRook : Piece
 					
 					if (ap >= moveCost1 && hasMovedThisTurn == false)
 					{
-						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, b);	//B
-						Messenger<int, float, float>.Broadcast("grid move select", 1, d, zPieceLoc); //R
-						Messenger<int, float, float>.Broadcast("grid move select", 1, g, zPieceLoc); //L
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, zMinus1);	//B
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPlus1, zPieceLoc); //R
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xMinus1, zPieceLoc); //L
 						if (ap >= moveCost2)
 						{
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, m);	//BB
-							Messenger<int, float, float>.Broadcast("grid move select", 2, r, zPieceLoc); //RR
-							Messenger<int, float, float>.Broadcast("grid move select", 2, v, zPieceLoc); //LL
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, a); //F
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zMinus2);	//BB
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPlus2, zPieceLoc); //RR
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xMinus2, zPieceLoc); //LL
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zPlus1); //F
 						}
 					}
 				}
@@ -87,15 +84,15 @@ internal class PieceRook : Piece
 				{
 					if (ap >= moveCost1 && hasMovedThisTurn == false)
 					{
-						Messenger<int, float, float>.Broadcast("grid move select", 1, g, zPieceLoc); //L
-						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, a); //F
-						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, b);	//B
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xMinus1, zPieceLoc); //L
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, zPlus1); //F
+						Messenger<int, float, float>.Broadcast("grid move select", 1, xPieceLoc, zMinus1);	//B
 						if (ap >= moveCost2)
 						{
-							Messenger<int, float, float>.Broadcast("grid move select", 2, v, zPieceLoc); //LL
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, l); //FF
-							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, m);	//BB
-							Messenger<int, float, float>.Broadcast("grid move select", 2, d, zPieceLoc); //R
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xMinus2, zPieceLoc); //LL
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zPlus2); //FF
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPieceLoc, zMinus2);	//BB
+							Messenger<int, float, float>.Broadcast("grid move select", 2, xPlus1, zPieceLoc); //R
 						}
 					}
 				}
