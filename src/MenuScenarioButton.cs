@@ -61,8 +61,6 @@ public class MenuScenarioButton : MonoBehaviour {
 	}
 	
     private void OnMouseEnter() {
-        // The local constant lets the switch use true as a case label next to false.
-        const bool altText = true;
         isHover = true;
         switch (isAltText) {
             case false:
@@ -73,7 +71,7 @@ public class MenuScenarioButton : MonoBehaviour {
                     tm.text = hoverText;
                 }
                 break;
-            case altText:
+            case true:
                 if (isGUIText) {
                     guiText.text = altHoverText;
                 }
@@ -84,7 +82,6 @@ public class MenuScenarioButton : MonoBehaviour {
         }
     }
     private void OnMouseExit() {
-        const bool altText = true;
         isHover = false;
         switch (isAltText) {
             case false:
@@ -95,18 +92,17 @@ public class MenuScenarioButton : MonoBehaviour {
                     tm.text = onText;
                 }
                 break;
-            case altText:
+            case true:
                 if (isGUIText) {
-                    guiText.text = this.altText;
+                    guiText.text = altText;
                 }
                 else {
-                    tm.text = this.altText;
+                    tm.text = altText;
                 }
                 break;
         }
     }
     private void OnMouseDown() {
-        const bool altText = true;
         switch (isAltText) {
             case false:
                 if (isGUIText) {
@@ -116,7 +112,7 @@ public class MenuScenarioButton : MonoBehaviour {
                     tm.text = clickText;
                 }
                 break;
-            case altText:
+            case true:
                 if (isGUIText) {
                     guiText.text = altClickText;
                 }
