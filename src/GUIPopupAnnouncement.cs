@@ -53,8 +53,8 @@ public class GUIPopupAnnouncement : MonoBehaviour {
 				// keeps the bare message so each swap rebuilds from it.
 				guiText.text = "[ " + guiText.text + " ]";
 				isEndButton = true;
-				const float SPEED = 8.0f;
-				iTween.moveTo(gameObject, length, SPEED, new Vector3(X_MIDDLE, Y_ORIGIN, Z_ORIGIN), easeType);
+				const float DELAY = 8.0f;
+				iTween.moveTo(gameObject, length, DELAY, new Vector3(X_MIDDLE, Y_ORIGIN, Z_ORIGIN), easeType);
 				break;
 			default:
 				// An unknown type keeps the prefab position and never tweens.
