@@ -60,7 +60,6 @@ public class BoardManager : MonoBehaviour {
 	void SetEndColor (float r, float g, float b) {
 		// Color channels run 0 to 1, so the alpha of 189 is taken out of 255.
 		float a = 189 / 255f;
-		Color temp = new Color(r,g,b,a);
-		gridEndMat.color = temp;
+		gridEndMat.color = new Color(r,g,b,a);
 	}
 }

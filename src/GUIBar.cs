@@ -159,9 +159,7 @@ public class GUIBar : MonoBehaviour
 
 	private void GUIStatsClear()
 	{
-		Color offAlpha = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, alphaOff);
-		
-		guiTexture.color = offAlpha;
+		guiTexture.color = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, alphaOff);
 	}
 
 }

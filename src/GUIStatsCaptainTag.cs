@@ -67,7 +67,6 @@ public class GUIStatsCaptainTag : MonoBehaviour {
 	}
 	
 	void GUIStatsClear () {
-		Color noColor = new Color(guiTexture.color.r,guiTexture.color.g,guiTexture.color.b,alphaOff);
-		guiTexture.color = noColor;
+		guiTexture.color = new Color(guiTexture.color.r,guiTexture.color.g,guiTexture.color.b,alphaOff);
 	}
 }

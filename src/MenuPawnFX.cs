@@ -76,7 +76,7 @@ public class MenuPawnFX : MonoBehaviour {
 	void MenuOffMove () {
 	// Moves back by menuOffScale in z and returns to zero rotation.
 	iTween.moveTo(gameObject, fxTime, null, new Vector3(0.1f,yPos,zStore - menuOffScale), iTween.EasingType.easeOutExpo);
-	iTween.rotateTo(gameObject, fxTime, null, new Vector3(0f, 0f, 0f), iTween.EasingType.easeOutExpo);
+	iTween.rotateTo(gameObject, fxTime, null, Vector3.zero, iTween.EasingType.easeOutExpo);
 	}
 	
 }

@@ -60,8 +60,7 @@ public class PopupText : MonoBehaviour {
 					tm.text = life.ToString() + pm.hpText;
 					gameObject.renderer.material.color = pm.secondaryTextColor;
 					iTween.colorFrom(gameObject, pm.flashLength*2, null, pm.lifeTextColor, pm.easingType);
-					Vector3 scale = new Vector3(0, 0, 0);
-					iTween.scaleFrom(gameObject, pm.length*2, null, scale, pm.scaleEasingType, "KillPopupText", null);
+					iTween.scaleFrom(gameObject, pm.length*2, null, Vector3.zero, pm.scaleEasingType, "KillPopupText", null);
 				}
 				break;
 			case "shield":
@@ -80,8 +79,7 @@ public class PopupText : MonoBehaviour {
 					tm.text = shield.ToString() + pm.spText;
 					gameObject.renderer.material.color = pm.secondaryTextColor;
 					iTween.colorFrom(gameObject, pm.flashLength*2, null, pm.shieldTextColor, pm.easingType);
-					Vector3 scale = new Vector3(0, 0, 0);
-					iTween.scaleFrom(gameObject, pm.length*2, null, scale, pm.scaleEasingType, "KillPopupText", null);
+					iTween.scaleFrom(gameObject, pm.length*2, null, Vector3.zero, pm.scaleEasingType, "KillPopupText", null);
 				}
 				break;
 			case "energy":
@@ -235,8 +233,7 @@ public class PopupText : MonoBehaviour {
 	}
 	
 	void ScaleDestroy() {
-		Vector3 scale = new Vector3(0, 0, 0);
-		iTween.scaleFrom(gameObject, (pm.length*1.55f), null, scale, pm.scaleEasingType, "DestroyMe", null);
+		iTween.scaleFrom(gameObject, (pm.length*1.55f), null, Vector3.zero, pm.scaleEasingType, "DestroyMe", null);
 	}
 
 	//	Add again and again. Infinite loop. So destroy the function first.

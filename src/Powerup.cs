@@ -57,7 +57,7 @@ public class Powerup : MonoBehaviour {
         bm = (BoardManager)GameObject.FindGameObjectWithTag("manager").GetComponent("BoardManager");
 		
 		//get light
-		powerupLight = (Light)gameObject.GetComponentInChildren<Light>();
+		powerupLight = gameObject.GetComponentInChildren<Light>();
 		
 		
 	}

@@ -10,7 +10,7 @@ public class ShieldUvAnimation : MonoBehaviour {
 	void Start()
 	{
 		// renderer.material gives this object its own material instance to animate.
-		mMaterial = (Material)gameObject.renderer.material;
+		mMaterial = gameObject.renderer.material;
 		
 		mTime = 0.0f;
 	}
