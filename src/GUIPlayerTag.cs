@@ -15,12 +15,12 @@ public class GUIPlayerTag : MonoBehaviour {
 
 	void Start(){
 		// Colours are structs copied here once, so later changes on GameManager are not picked up.
-		GameManager g = (GameManager) GameObject.FindGameObjectWithTag("manager").GetComponent("GameManager");
-		 playerColor1 = g.player1Color;
-		 playerColor2 = g.player2Color;
-		 playerColor3 = g.player3Color;
-		 playerColor4 = g.player4Color;
-		 offColor = g.barOffColor;
+		GameManager gm = (GameManager) GameObject.FindGameObjectWithTag("manager").GetComponent("GameManager");
+		 playerColor1 = gm.player1Color;
+		 playerColor2 = gm.player2Color;
+		 playerColor3 = gm.player3Color;
+		 playerColor4 = gm.player4Color;
+		 offColor = gm.barOffColor;
 		 // Player 1's colour before any "turn info" arrives.
 		 ChangeColor(1 , 1); // turn on starting round1 color
 	}

@@ -54,11 +54,11 @@ public class GUIStatsInfo : MonoBehaviour
 	
 	void Start()
 	{ 
-		GameManager state = (GameManager)GameObject.FindGameObjectWithTag("manager").GetComponent("GameManager");
+		GameManager gm = (GameManager)GameObject.FindGameObjectWithTag("manager").GetComponent("GameManager");
 		
 		// In draft mode the descriptions are not copied, so captain selections show null text
 		// until they are set some other way.
-		if(!state.draftMode)
+		if(!gm.draftMode)
 		{
 			MenuTransfer transfer = (MenuTransfer)GameObject.FindGameObjectWithTag("transfer").GetComponent("MenuTransfer");
 			

@@ -1510,21 +1510,21 @@ public class Grid : MonoBehaviour
 		//handling of the powerups
 		if(bm.usePowerups)
 		{
-			// Random.Range over floats includes both ends, so i <= .34 gives about a 34% drop for
+			// Random.Range over floats includes both ends, so rand <= .34 gives about a 34% drop for
 			// size 1, 55% for size 2 and 89% for size 3. Size 4 always drops a bonus.
-			float i = Random.Range(0f, 1f);
+			float rand = Random.Range(0f, 1f);
 			switch (destructableSize)
 			{
 			case 1:
-				if(i <= .34f)
+				if(rand <= .34f)
 					SpawnPowerup();
 				break;
 			case 2:
-				if(i <= .55f)
+				if(rand <= .55f)
 					SpawnPowerup();
 				break;
 			case 3:
-				if(i <= .89f)
+				if(rand <= .89f)
 					SpawnPowerup();
 				break;
 			case 4:
