@@ -1,4 +1,4 @@
-// The menu jobs of the start (issue 4), one test a job, driven by typed commands as the start is.
+// The menu from the start, driven by typed commands as the start is.
 using System;
 using System.IO;
 using System.Linq;
@@ -28,7 +28,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job01_TitleComesUp()
+	public void TitleComesUp()
 	{
 		Harness.Boot();
 		Harness.Run("wait 0.5");
@@ -42,7 +42,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job02_VersusMovesToCaptainSelect()
+	public void VersusMovesToCaptainSelect()
 	{
 		Harness.Boot();
 		Harness.Run("wait 1", "click vs", "wait 4");
@@ -50,7 +50,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job03_CaptainsFollowTheChoosingPlayer()
+	public void CaptainsFollowTheChoosingPlayer()
 	{
 		Harness.Boot();
 		Harness.Run("wait 4", "click vs", "click adira", "wait 1");
@@ -68,7 +68,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job04_NextBackAndStartSwitchThePlayer()
+	public void NextBackAndStartSwitchThePlayer()
 	{
 		Harness.Boot();
 		Harness.Run("wait 4", "click vs", "wait 1.5");
@@ -87,7 +87,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job05_SectorAndVariantSelect()
+	public void SectorAndVariantSelect()
 	{
 		Harness.Boot();
 		Harness.Run("wait 1", "click vs", "press Start", "press Start", "click kings forward");
@@ -106,7 +106,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job06_PlayLoadsTheChosenLevelWithTheCaptains()
+	public void PlayLoadsTheChosenLevelWithTheCaptains()
 	{
 		Harness.Boot();
 		Harness.Run("wait 1", "click vs", "click adira", "press Start", "click none", "press Start", "click rift", "click rift 2", "press Start", "wait 0.5");
@@ -117,7 +117,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job07_QuickStartDrawsCaptainsAndSector()
+	public void QuickStartDrawsCaptainsAndSector()
 	{
 		Harness.Boot();
 		Harness.Run("wait 1", "click start", "wait 1");
@@ -128,7 +128,7 @@ public class MenuTests
 	[Theory]
 	[InlineData("randomMedium", 10, 15)]
 	[InlineData("randomAll", 0, 17)]
-	public void Job08_RandomMatchDrawsWithinItsPair(string button, int min, int max)
+	public void RandomMatchDrawsWithinItsPair(string button, int min, int max)
 	{
 		for (int i = 0; i < 4; i++)
 		{
@@ -140,7 +140,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job09_HelpScreens()
+	public void HelpScreens()
 	{
 		Harness.Boot();
 		Harness.Run("wait 4", "click help", "wait 1.5");
@@ -165,7 +165,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job10_SettingsAndFullscreen()
+	public void SettingsAndFullscreen()
 	{
 		Harness.Boot();
 		bool full = Screen.fullScreen;
@@ -179,7 +179,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job11_AuthorOpensTheSite()
+	public void AuthorOpensTheSite()
 	{
 		Harness.Boot();
 		Harness.Run("wait 1", "click author");
@@ -187,7 +187,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job12_QuitGlidesBackAndEnds()
+	public void QuitGlidesBackAndEnds()
 	{
 		Harness.Boot();
 		Harness.Run("wait 4", "click vs", "wait 1.5", "click quit", "wait 0.5");
@@ -199,7 +199,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job13_TitleFlipsTheByLine()
+	public void TitleFlipsTheByLine()
 	{
 		Harness.Boot();
 		Harness.Run("wait 1");
@@ -211,7 +211,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job14_ScreenshotWritesABlankImage()
+	public void ScreenshotWritesABlankImage()
 	{
 		foreach (string old in Directory.GetFiles(".", "*_MainMenu_*.png"))
 			File.Delete(old);
