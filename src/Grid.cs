@@ -1654,9 +1654,9 @@ public class Grid : MonoBehaviour
 	/// </summary>
 	void DeselectGrid()
 	{
-		foreach (GameObject i in bm.grids)
+		foreach (GameObject gridObject in bm.grids)
 		{
-			Grid grid = (Grid)i.GetComponent("Grid");
+			Grid grid = (Grid)gridObject.GetComponent("Grid");
 			grid.DeselectGridManual();
 		}
 		
